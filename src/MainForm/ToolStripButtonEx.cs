@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Memon
+{
+	class ToolStripButtonEx : ToolStripButton
+	{
+		public ToolStripButtonEx()
+		{
+		}
+	}
+}
