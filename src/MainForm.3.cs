@@ -1345,7 +1345,7 @@ namespace Memon
                 this.ChangeTagEnable(false);
 
                 // 貼り付けメニューEnable制御
-                if (this.editMode == EditMode.NORMAL)
+                if (this.editMode == EditMode.EDIT_MODE_NONE)
                     this.ChangePasteEnabled(false);
                 else
                     this.ChangePasteEnabled(true);

@@ -45,7 +45,7 @@ namespace Memon {
         private String copiedTreeNodeFullPath = null;
         private bool isTreeViewDraggingOver;
         private TreeNode currentTreeNode = null;
-        private EditMode editMode = EditMode.DocMode;
+        private EditMode editMode = EditMode.EDIT_MODE_NONE;
         private String selectedMemoPath = "";
         private bool isBackForwardItemSelected = false;
         private string fileVersion = null;

@@ -1,0 +1,1 @@
+namespace Memon.Properties { internal class Resources { internal static string memon; } }

@@ -1,0 +1,5 @@
+namespace Memon {
+ public class License {
+  public static bool CheckLicenseInfo(Config config) { return false; }
+ }
+}

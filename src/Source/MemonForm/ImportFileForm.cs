@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+namespace Memon {
+ public class ImportFileForm : Form {
+  public bool IsCheckedImportFolder() { return false; }
+ }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+namespace Memon {
+ public class LinkForm : Form {
+  public string GetLinkString() { return ""; }
+ }
+}
