@@ -80,10 +80,9 @@ namespace Memon
 			this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Enabled = false;
-			this.buttonOK.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.buttonOK.Location = new System.Drawing.Point(132, 182);
+			this.buttonOK.Location = new System.Drawing.Point(116, 182);
 			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(75, 22);
+			this.buttonOK.Size = new System.Drawing.Size(80, 24);
 			this.buttonOK.TabIndex = 1;
 			this.buttonOK.Text = "OK";
 			// 
@@ -91,10 +90,9 @@ namespace Memon
 			// 
 			this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.buttonCancel.Location = new System.Drawing.Point(213, 182);
+			this.buttonCancel.Location = new System.Drawing.Point(202, 182);
 			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(75, 22);
+			this.buttonCancel.Size = new System.Drawing.Size(86, 24);
 			this.buttonCancel.TabIndex = 2;
 			this.buttonCancel.Text = "キャンセル";
 			// 
@@ -151,7 +149,8 @@ namespace Memon
 				{
 					break;
 				}
-				this.listViewIcon.Items.Add(new ListViewItem("", index));
+				// 項目名は一覧での番号（空の名前では Mono の一覧の並びが崩れるため）
+				this.listViewIcon.Items.Add(new ListViewItem(Convert.ToString(this.listViewIcon.Items.Count + 1), index));
 			}
 		}
 

@@ -156,20 +156,18 @@ namespace Memon
 			// 
 			// buttonSearch
 			// 
-			this.buttonSearch.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttonSearch.Location = new System.Drawing.Point(436, 10);
 			this.buttonSearch.Name = "buttonSearch";
-			this.buttonSearch.Size = new System.Drawing.Size(110, 22);
+			this.buttonSearch.Size = new System.Drawing.Size(110, 24);
 			this.buttonSearch.TabIndex = 2;
 			this.buttonSearch.Text = "検索(&S)";
 			this.buttonSearch.Click += new System.EventHandler(this.buttonSearch_Click);
 			// 
 			// buttonClose
 			// 
-			this.buttonClose.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.buttonClose.Location = new System.Drawing.Point(436, 40);
+			this.buttonClose.Location = new System.Drawing.Point(436, 42);
 			this.buttonClose.Name = "buttonClose";
-			this.buttonClose.Size = new System.Drawing.Size(110, 22);
+			this.buttonClose.Size = new System.Drawing.Size(110, 24);
 			this.buttonClose.TabIndex = 3;
 			this.buttonClose.Text = "閉じる(&X)";
 			this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);

@@ -116,10 +116,9 @@ namespace Memon
 			// buttonOK
 			// 
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.buttonOK.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttonOK.Location = new System.Drawing.Point(245, 124);
 			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new System.Drawing.Size(75, 22);
+			this.buttonOK.Size = new System.Drawing.Size(75, 24);
 			this.buttonOK.TabIndex = 3;
 			this.buttonOK.Text = "OK";
 			// 
@@ -180,11 +179,12 @@ namespace Memon
 
 		/// <summary>
 		/// スプラッシュの表示時間が過ぎた際に閉じます。
+		/// 起動直後の試用期間のメッセージ（モーダル）で無効にされていると Close では閉じないため、破棄します。
 		/// </summary>
 		private void timerClose_Tick(object sender, System.EventArgs e)
 		{
 			this.timerClose.Stop();
-			this.Close();
+			this.Dispose();
 		}
 		#endregion
 	}
