@@ -496,7 +496,7 @@ namespace Memon
         /// </summary>
         /// <param name="fileName">ファイル名</param>
         /// <param name="rtf">保存する文字列</param>
-        private void SaveMemoFileInBox(string fileName, string rtf)
+        public void SaveMemoFileInBox(string fileName, string rtf)
         {
             StreamWriter sw = new StreamWriter(memoBoxPath + Constant.FILE_PATH_SEPARATOR + Path.ChangeExtension(fileName, ".tmp"));
             sw.Write(rtf);
