@@ -326,6 +326,7 @@ namespace Memon
                     richTextBox.WordWrap = setUpForm.IsCheckedRichTextBoxWordWrap();
                     toolStripEditButtonWordWrap.Checked = richTextBox.WordWrap;
                     UpdateViewDesign();
+                    UpdateMemuBarDesign();
                     OpenMemo();
                     initAutoSaveTime();
                     if (setUpForm.UpdateMemonNode(doc))
