@@ -656,7 +656,8 @@ namespace Memon
             // プレビューパネルを描画する。
             PageSettings pageSettings = printDocument.DefaultPageSettings;
 
-            e.Graphics.PageUnit = GraphicsUnit.Point;
+            // ---ポイント単位で描画する（Mono は PageUnit を文字の位置に反映しないため変換行列で）---
+            e.Graphics.ScaleTransform(e.Graphics.DpiX / 72f, e.Graphics.DpiY / 72f);
             float previewDpi = e.Graphics.DpiX;
 
             // ---用紙サイズをポイントに単位変換---
@@ -1216,6 +1217,8 @@ namespace Memon
             drawArea.Width = paperWidth - (hardMarginX * 2 + marginLeft + marginRight);
             drawArea.Height = paperHeight - (hardMarginY * 2 + marginTop + marginBottom);
 
+            // ---総ページ数はプレビューではなく印刷する描画で数える---
+            totalPageNumber = getTotalPageNumber(e.Graphics, drawArea, 1);
             DrawText(e.Graphics, drawArea, 1, printCurrentPageNumber);
 
             // ---印刷部数が指示されたページ数に達していないこと（先にチェックしない場合、指定されたページを印刷せずに終わる）。---
