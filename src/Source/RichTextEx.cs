@@ -1,11 +1,254 @@
+using System;
+using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
-namespace Memon {
- public class RichTextEx : RichTextBox {
-  public void SetBold(bool b) {} public void SetItalic(bool b) {} public void SetUnderline(bool b) {} public void SetStrikeOut(bool b) {}
-  public bool IsBold() { return false; } public bool IsItalic() { return false; } public bool IsUnderline() { return false; } public bool IsStrikeout() { return false; }
-  public void SetFontName(string name) {} public void SetFontSize(int twips) {}
-  public void InsertLink(string link) {} public void InsertLink(string text, string hyperlink) {}
-  public int GetSelectionLink() { return 0; } public void SetSelectionLink(bool link) {}
-  public void FixFont() {}
- }
+
+namespace Memon
+{
+	/// <summary>
+	/// メモ編集用のリッチテキストボックス
+	/// </summary>
+	/// <remarks>
+	/// 書式は選択範囲に SelectionFont で設定する (Mono の RichTextBox には EM_SETCHARFORMAT がない)。
+	/// 選択範囲が複数のフォントにまたがるときは、同じフォントの文字の並びごとに設定し、
+	/// それぞれのフォント名とサイズを残す。
+	/// リンクは URL の文字列 (DetectUrls) で、表示名の付いたリンクは「表示名#URL」と書く
+	/// (LinkClicked の LinkText の最後の「#」より後ろが URL)。
+	/// </remarks>
+	public class RichTextEx : RichTextBox
+	{
+		#region フィールド
+
+		/// <summary>
+		/// リンクとみなす文字列 (「表示名#」と、Mono の DetectUrls が URL とみなす文字列)
+		/// </summary>
+		private static readonly Regex linkRegex = new Regex(@"(\S+#)?(www\.|https?:/|ftp:/)[\w@\-/:~.?=&]*");
+
+		/// <summary>
+		/// 書式の設定、確認のために選択範囲を動かしている間は true (SelectionChanged を起こさない)
+		/// </summary>
+		private bool isMovingSelection = false;
+
+		#endregion
+
+		#region 文字の書式
+
+		public void SetBold(bool bold)
+		{
+			SetFontStyle(FontStyle.Bold, bold);
+		}
+
+		public void SetItalic(bool italic)
+		{
+			SetFontStyle(FontStyle.Italic, italic);
+		}
+
+		public void SetUnderline(bool underline)
+		{
+			SetFontStyle(FontStyle.Underline, underline);
+		}
+
+		public void SetStrikeOut(bool strikeout)
+		{
+			SetFontStyle(FontStyle.Strikeout, strikeout);
+		}
+
+		public bool IsBold()
+		{
+			return HasFontStyle(FontStyle.Bold);
+		}
+
+		public bool IsItalic()
+		{
+			return HasFontStyle(FontStyle.Italic);
+		}
+
+		public bool IsUnderline()
+		{
+			return HasFontStyle(FontStyle.Underline);
+		}
+
+		public bool IsStrikeout()
+		{
+			return HasFontStyle(FontStyle.Strikeout);
+		}
+
+		/// <summary>
+		/// 選択範囲のフォント名を変更します (サイズとスタイルは文字ごとに残す)。
+		/// </summary>
+		public void SetFontName(string fontName)
+		{
+			ChangeFont(font => new Font(fontName, font.Size, font.Style, font.Unit));
+		}
+
+		/// <summary>
+		/// 選択範囲のフォントサイズを変更します (フォント名とスタイルは文字ごとに残す)。
+		/// </summary>
+		/// <param name="twips">サイズ (1/20 ポイント)</param>
+		public void SetFontSize(int twips)
+		{
+			ChangeFont(font => new Font(font.FontFamily, twips / 20f, font.Style, GraphicsUnit.Point, font.GdiCharSet));
+		}
+
+		/// <summary>
+		/// IME で日本語を入力したときに、英数字が別のフォントに切り替わらないようにします。
+		/// </summary>
+		public void FixFont()
+		{
+			LanguageOption &= ~RichTextBoxLanguageOptions.DualFont;
+		}
+
+		private void SetFontStyle(FontStyle style, bool on)
+		{
+			ChangeFont(font => new Font(font, on ? font.Style | style : font.Style & ~style));
+		}
+
+		/// <summary>
+		/// 選択範囲のすべての文字が指定のスタイルを持つかどうか
+		/// </summary>
+		private bool HasFontStyle(FontStyle style)
+		{
+			bool has = true;
+			ForEachFontRun(font => has &= (font.Style & style) == style);
+			return has;
+		}
+
+		/// <summary>
+		/// 選択範囲のフォントを、同じフォントの文字の並びごとに変更します。
+		/// </summary>
+		private void ChangeFont(Converter<Font, Font> change)
+		{
+			ForEachFontRun(font => SelectionFont = change(font));
+		}
+
+		/// <summary>
+		/// 選択範囲を同じフォントの文字の並びに分け、並びごとにそこを選択して action を呼びます。
+		/// 終わると元の選択範囲に戻します。
+		/// </summary>
+		private void ForEachFontRun(Action<Font> action)
+		{
+			int start = SelectionStart;
+			int length = SelectionLength;
+			if (length == 0)
+			{
+				action(SelectionFont ?? Font);
+				return;
+			}
+
+			isMovingSelection = true;
+			try
+			{
+				ForEachFontRun(start, length, action);
+				Select(start, length);
+			}
+			finally
+			{
+				isMovingSelection = false;
+			}
+		}
+
+		/// <summary>
+		/// start から length 文字を、フォントが一つに決まるまで半分に分けてたどります。
+		/// (SelectionFont はフォント名、サイズ、スタイルのどれかが混ざると null)
+		/// </summary>
+		private void ForEachFontRun(int start, int length, Action<Font> action)
+		{
+			Select(start, length);
+			Font font = SelectionFont;
+			if (font != null)
+			{
+				action(font);
+			}
+			else if (length > 1)
+			{
+				ForEachFontRun(start, length / 2, action);
+				ForEachFontRun(start + length / 2, length - length / 2, action);
+			}
+		}
+
+		protected override void OnSelectionChanged(EventArgs e)
+		{
+			if (!isMovingSelection)
+			{
+				base.OnSelectionChanged(e);
+			}
+		}
+
+		#endregion
+
+		#region リンク
+
+		/// <summary>
+		/// 選択範囲を URL のリンクに置き換えます。
+		/// </summary>
+		public void InsertLink(string link)
+		{
+			SelectedText = link;
+		}
+
+		/// <summary>
+		/// 選択範囲を、text を表示名とする hyperlink へのリンク「text#hyperlink」に置き換えます。
+		/// </summary>
+		public void InsertLink(string text, string hyperlink)
+		{
+			if (text == "")
+			{
+				InsertLink(hyperlink);
+				return;
+			}
+			SelectedText = text + "#" + hyperlink;
+		}
+
+		/// <summary>
+		/// 選択範囲 (カーソル位置) のリンクの有無を返します。
+		/// </summary>
+		/// <returns>1: すべてリンク、0: リンクなし、-1: リンクとそれ以外が混在</returns>
+		public int GetSelectionLink()
+		{
+			Match link = GetLinkAt(SelectionStart, SelectionLength);
+			if (link == null)
+			{
+				return 0;
+			}
+			if (link.Index <= SelectionStart && SelectionStart + SelectionLength <= link.Index + link.Length)
+			{
+				return 1;
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 選択範囲 (カーソル位置) のリンクを外します。表示名の付いたリンクは表示名だけを残します。
+		/// URL の文字列は常にリンクなので、そのまま残ります。
+		/// </summary>
+		public void SetSelectionLink(bool link)
+		{
+			Match match = GetLinkAt(SelectionStart, SelectionLength);
+			if (link || match == null || !match.Groups[1].Success)
+			{
+				return;
+			}
+			int hash = match.Groups[1].Index + match.Groups[1].Length - 1;
+			Select(hash, match.Index + match.Length - hash);
+			SelectedText = "";
+		}
+
+		/// <summary>
+		/// 選択範囲に重なる (長さ 0 のときはカーソルの直前の文字を含む) 最初のリンクを返します。
+		/// </summary>
+		private Match GetLinkAt(int start, int length)
+		{
+			for (Match match = linkRegex.Match(Text); match.Success; match = match.NextMatch())
+			{
+				int end = match.Index + match.Length;
+				if (length == 0 ? match.Index < start && start <= end : match.Index < start + length && start < end)
+				{
+					return match;
+				}
+			}
+			return null;
+		}
+
+		#endregion
+	}
 }
