@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+// The tests share one settings file and one Windows Forms message loop: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Memon.Tests
 {
