@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Memon;
 using Xunit;
 
@@ -9,12 +12,26 @@ namespace Memon.Tests
 		[Fact]
 		public void PasswordFormHashesLikeSetUpFormStoresIt()
 		{
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(folder);
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<memon version='4.0'/>");
+			using (SetUpForm setUp = new SetUpForm())
 			using (PasswordForm form = new PasswordForm())
 			{
+				// 設定画面で暗号化パスワードを入れて OK した時の保存値
+				setUp.LoadMemonNode(doc, folder);
+				((CheckBox)DialogAnswerer.Field(setUp, "checkBoxEncrypt")).Checked = true;
+				((TextBox)DialogAnswerer.Field(setUp, "textBoxPasswd")).Text = "password1";
+				((TextBox)DialogAnswerer.Field(setUp, "textBoxConfirmPasswd")).Text = "password1";
+				DialogAnswerer.Call(setUp, "buttonOK_Click", setUp, EventArgs.Empty);
+				DialogAnswerer.Call(setUp, "SetUpForm_FormClosing", setUp, new FormClosingEventArgs(CloseReason.UserClosing, false));
+				Assert.True(setUp.UpdateMemonNode(doc));
+
 				form.Controls["textBoxPassword"].Text = "password1";
-				// SetUpForm_FormClosing が password 属性に保存する値
-				Assert.Equal(Security.CreateHashData("password1"), form.GetHashedPassword());
+				Assert.Equal(doc.DocumentElement.GetAttribute(Constant.PASSWORD), form.GetHashedPassword());
 			}
+			Directory.Delete(folder, true);
 		}
 
 		[Fact]
@@ -31,28 +48,13 @@ namespace Memon.Tests
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.Equal("150%", main.GetCurrentZoom());
 
-				// 拒否された時は MainForm がエラーを表示する（タイマーで閉じる）
 				form.DialogResult = DialogResult.None;
 				form.SetZoom("abc");
-				bool errorShown = false;
-				Timer timer = new Timer();
-				timer.Interval = 200;
-				timer.Tick += delegate {
-					foreach (Form open in Application.OpenForms)
-					{
-						if (open != form && open != main && open.Modal)
-						{
-							errorShown = true;
-							timer.Stop();
-							open.Close();
-							return;
-						}
-					}
-				};
-				timer.Start();
-				ok.PerformClick();
-				timer.Stop();
-				Assert.True(errorShown);
+				using (DialogAnswerer answerer = new DialogAnswerer(main))
+				{
+					ok.PerformClick();
+					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
+				}
 				Assert.Equal(DialogResult.None, form.DialogResult);
 				Assert.Equal("150%", main.GetCurrentZoom());
 			}
