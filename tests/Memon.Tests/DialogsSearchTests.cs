@@ -14,18 +14,6 @@ namespace Memon.Tests
 	/// </summary>
 	public class DialogsSearchTests
 	{
-		private static object Call(object target, string name, params object[] args)
-		{
-			MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-				.First(m => m.Name == name && m.GetParameters().Length == args.Length);
-			return method.Invoke(target, args);
-		}
-
-		private static object Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-		}
-
 		private static void SetField(object target, string name, object value)
 		{
 			target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
@@ -61,7 +49,7 @@ namespace Memon.Tests
 					{
 						form.comboBoxDateType.SelectedIndex = type;
 						form.comboBoxDateCondition.SelectedIndex = condition;
-						Assert.True(expected[type, condition] == (bool)Call(mainForm, "CheckSearchConditionDate", created, updated),
+						Assert.True(expected[type, condition] == (bool)DialogAnswerer.Call(mainForm, "CheckSearchConditionDate", created, updated),
 							form.comboBoxDateType.Text + " " + form.comboBoxDateCondition.Text);
 					}
 				}
@@ -84,7 +72,7 @@ namespace Memon.Tests
 					{
 						form.comboBoxImportanceCondition.SelectedIndex = condition;
 						form.comboBoxImportanceValue.SelectedIndex = value;
-						Assert.True(expected[condition, value] == (bool)Call(mainForm, "CheckSearchConditionImportance", "★★"),
+						Assert.True(expected[condition, value] == (bool)DialogAnswerer.Call(mainForm, "CheckSearchConditionImportance", "★★"),
 							form.comboBoxImportanceCondition.Text + " " + form.comboBoxImportanceValue.Text);
 					}
 				}
@@ -117,7 +105,7 @@ namespace Memon.Tests
 				form.checkBoxImportance.Checked = true;
 				form.comboBoxImportanceCondition.SelectedIndex = 2;
 				form.comboBoxImportanceValue.SelectedIndex = 3;
-				Call(mainForm, "SaveStatus");
+				DialogAnswerer.Call(mainForm, "SaveStatus");
 			}
 
 			using (MainForm mainForm = new MainForm())
@@ -161,7 +149,7 @@ namespace Memon.Tests
 					SetField(mainForm, "memoBoxPath", box);
 					TreeNode top = new TreeNode("[ 箱 ]", 0, 0);
 					mainForm.treeView.Nodes.Add(top);
-					Call(mainForm, "RepaintTreeView", doc.DocumentElement, top);
+					DialogAnswerer.Call(mainForm, "RepaintTreeView", doc.DocumentElement, top);
 					mainForm.treeView.SelectedNode = top;
 
 					// Mono の TreeView・ListView はハンドルが無いと選択を扱わない（MainForm は表示しない：起動時の処理を避ける）
@@ -178,7 +166,7 @@ namespace Memon.Tests
 					form.checkBoxDate.Checked = false;
 					form.checkBoxImportance.Checked = false;
 					form.comboBoxSearchString.Text = "りんご";
-					Call(form, "buttonSearch_Click", form, EventArgs.Empty);
+					DialogAnswerer.Call(form, "buttonSearch_Click", form, EventArgs.Empty);
 
 					ListView result = form.Controls.OfType<ListView>().Single();
 					ListViewItem hit = Assert.Single(result.Items.Cast<ListViewItem>());
@@ -186,7 +174,7 @@ namespace Memon.Tests
 					Assert.Equal("りんご", form.comboBoxSearchString.Items[0]);
 
 					hit.Selected = true;
-					Call(form, "listViewResult_ItemActivate", result, EventArgs.Empty);
+					DialogAnswerer.Call(form, "listViewResult_ItemActivate", result, EventArgs.Empty);
 					Assert.Equal("果物", mainForm.treeView.SelectedNode.Text);
 					Assert.Equal("りんごメモ", mainForm.listView.SelectedItems[0].Text);
 				}
@@ -202,8 +190,8 @@ namespace Memon.Tests
 		{
 			using (MainForm mainForm = new MainForm())
 			{
-				ImageList imageListMemo = (ImageList)Field(mainForm, "imageListMemo");
-				ImageList imageListGroup = (ImageList)Field(mainForm, "imageListGroup");
+				ImageList imageListMemo = (ImageList)DialogAnswerer.Field(mainForm, "imageListMemo");
+				ImageList imageListGroup = (ImageList)DialogAnswerer.Field(mainForm, "imageListGroup");
 				// 後からカスタムアイコンが追加されていても、一覧は標準アイコンだけ
 				imageListMemo.Images.Add("customKey==", new System.Drawing.Bitmap(16, 16));
 				imageListGroup.Images.Add("customKey==", new System.Drawing.Bitmap(16, 16));
@@ -231,14 +219,16 @@ namespace Memon.Tests
 			[Fact]
 		public void SplashHonoursTheSettingAndClosesItselfWithoutBlocking()
 		{
+			// 他のテストで MainForm を表示した時のスプラッシュが残っていても数えない
+			SplashForm[] before = Application.OpenForms.OfType<SplashForm>().ToArray();
 			Config config = new Config();
 			config.Append(Constant.SETUP_NOTSHOWSPLASH, "True");
 			SplashForm.ShowSplash(config, null);
-			Assert.Empty(Application.OpenForms.OfType<SplashForm>());
+			Assert.Empty(Application.OpenForms.OfType<SplashForm>().Except(before));
 
 			config.Append(Constant.SETUP_NOTSHOWSPLASH, "False");
 			SplashForm.ShowSplash(config, null);
-			SplashForm splash = Application.OpenForms.OfType<SplashForm>().Single();
+			SplashForm splash = Application.OpenForms.OfType<SplashForm>().Except(before).Single();
 			// 製品名とバージョンは Memon の実行ファイルのもの
 			Assembly memon = typeof(SplashForm).Assembly;
 			Assert.Contains(memon.GetCustomAttribute<AssemblyProductAttribute>().Product, splash.Controls.OfType<Label>().Select(l => l.Text));
