@@ -43,7 +43,7 @@ namespace Memon.Tests
 				form.listView.LabelEdit = false;
 				Handle(form, "toolStripMenuItemSave");
 				Handle(form, "toolStripMenuItemClose");
-				Assert.Equal(0, form.treeView.Nodes.Count);
+				Assert.Empty(form.treeView.Nodes);
 
 				DialogAnswerer.Call(form, "Open", memoFile);
 				TreeNode root = form.treeView.Nodes[0];
