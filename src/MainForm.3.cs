@@ -1093,7 +1093,7 @@ namespace Memon
             // メモで選択されたフォント名を表示
             if (this.richTextBox.SelectionFont != null)
             {
-                this.toolStripEditComboBoxFontName.Text = (string)this.richTextBox.SelectionFont.Name;
+                this.toolStripEditComboBoxFontName.ComboBox.Text = (string)this.richTextBox.SelectionFont.Name;
 
                 // メモで選択されたサイズを表示
                 if (this.CheckSelectedRtf("\\fs", 2, this.richTextBox))
@@ -1107,7 +1107,7 @@ namespace Memon
             }
             else
             {
-                this.toolStripEditComboBoxFontName.Text = "";
+                this.toolStripEditComboBoxFontName.ComboBox.Text = "";
                 if (this.CheckSelectedRtf("\\fs", 2, this.richTextBox))
                 {
                     this.toolStripEditComboBoxFontSize.Text = "";

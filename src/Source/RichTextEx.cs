@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -75,9 +76,14 @@ namespace Memon
 
 		/// <summary>
 		/// 選択範囲のフォント名を変更します (サイズとスタイルは文字ごとに残す)。
+		/// フォント名が空のとき (選択範囲のフォントが混ざっていてツールバーのフォント名が空になった時) は何もしません。
 		/// </summary>
 		public void SetFontName(string fontName)
 		{
+			if (fontName == "")
+			{
+				return;
+			}
 			ChangeFont(font => new Font(fontName, font.Size, font.Style, font.Unit));
 		}
 
@@ -118,6 +124,11 @@ namespace Memon
 		/// </summary>
 		private void ChangeFont(Converter<Font, Font> change)
 		{
+			// Mono は空の選択範囲に SelectionFont を設定しても入力する文字の書式にならず、空の書式の並びが残るだけなので何もしない
+			if (SelectionLength == 0)
+			{
+				return;
+			}
 			ForEachFontRun(font => SelectionFont = change(font));
 		}
 
@@ -164,6 +175,20 @@ namespace Memon
 				ForEachFontRun(start, length / 2, action);
 				ForEachFontRun(start + length / 2, length - length / 2, action);
 			}
+		}
+
+		/// <summary>
+		/// Mono はハンドルを作る前に変わったフォント・文字色を、ハンドルを作る時に全文へ適用し、
+		/// 読み込んだメモの書式を消してしまう (Windows では書式が残る)。文字があるときはそれを止めます。
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			FieldInfo delayed = typeof(TextBoxBase).GetField("delayed_font_or_color_change", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (delayed != null && TextLength != 0)
+			{
+				delayed.SetValue(this, false);
+			}
+			base.OnHandleCreated(e);
 		}
 
 		protected override void OnSelectionChanged(EventArgs e)
