@@ -16,25 +16,25 @@ namespace Memon
 		private string treeViewFontName = "MS UI Gothic";
 		private string treeViewFontStyle = "Regular";
 		private string treeViewFontSize = "9";
-		private string treeViewFontColor = "0";
+		private string treeViewFontColor = "-16777216";
 		private string treeViewBackColor = "-1";
 
 		private string listViewFontName = "MS UI Gothic";
 		private string listViewFontStyle = "Regular";
 		private string listViewFontSize = "9";
-		private string listViewFontColor = "0";
+		private string listViewFontColor = "-16777216";
 		private string listViewBackColor = "-1";
 
 		private string editViewFontName = "ＭＳ ゴシック";
 		private string editViewFontStyle = "Regular";
 		private string editViewFontSize = "10";
-		private string editViewFontColor = "0";
+		private string editViewFontColor = "-16777216";
 		private string editViewBackColor = "-1";
 
 		private string menuBarFontName = "MS UI Gothic";
 		private string menuBarFontStyle = "Regular";
 		private string menuBarFontSize = "9";
-		private string menuBarFontColor = "0";
+		private string menuBarFontColor = "-16777216";
 		private string menuBarBackColor = "-1";
 
 		private bool isButtonOKClicked;

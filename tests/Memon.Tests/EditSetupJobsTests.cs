@@ -106,5 +106,45 @@ namespace Memon.Tests
 			Assert.Equal(new Font(serif, 20), new Font(editor.SelectionFont.Name, editor.SelectionFont.Size));
 			again.Close();
 		}
+
+		[Fact]
+		public void SetupColourReachesViewsSettingsFileAndNextStart()
+		{
+			string box;
+			MainForm form = OpenFreshMemo(out box);
+			Color back = Color.FromArgb(255, 250, 240, 200);
+			string memoCount = null;
+			using (new DialogAnswerer(form, f =>
+			{
+				SetUpForm setUp = (SetUpForm)f;
+				memoCount = ((Label)DialogAnswerer.Field(setUp, "labelMemoCount")).Text;
+				((ComboBox)DialogAnswerer.Field(setUp, "comboBoxView")).SelectedItem = "ツリービュー";
+				using (new DialogAnswerer(setUp, c => { ((ColorDialog)DialogAnswerer.Field(setUp, "colorDialog")).Color = back; c.DialogResult = DialogResult.OK; }))
+				{
+					DialogAnswerer.Call(setUp, "buttonBackColor_Click", setUp, EventArgs.Empty);
+				}
+				((Button)DialogAnswerer.Field(setUp, "buttonOK")).PerformClick();
+			}))
+			{
+				Handle(form, "ToolStripHandler", "toolStripMenuItemSetup");
+			}
+			Assert.Equal("1", memoCount);
+			Assert.Equal(back.ToArgb(), form.treeView.BackColor.ToArgb());
+			// 文字色の既定値は不透明の黒 (透明の黒では Mono で文字が見えなくなる)
+			Assert.Equal(Color.Black.ToArgb(), form.treeView.ForeColor.ToArgb());
+			Assert.Equal(Convert.ToString(back.ToArgb()), new Config().GetValue(Constant.SETUP_TREEVIEW_BACKCOLOR));
+			form.Close();
+
+			// 次の起動でも設定が使われる
+			MainForm again = new MainForm();
+			using (new DialogAnswerer(again))
+			{
+				again.Show();
+				Application.DoEvents();
+			}
+			Assert.Equal(back.ToArgb(), again.treeView.BackColor.ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), again.listView.ForeColor.ToArgb());
+			again.Close();
+		}
 	}
 }
