@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -31,43 +34,100 @@ namespace Memon
 
 		#endregion
 
+		#region Mono の文字幅
+
+		/// <summary>
+		/// Mono の RichTextBox は、カーニングのあるフォント (DejaVu など) の行では文字の位置を
+		/// 行の先頭からの文字列をその文字のフォントで測って決めるので、一行に複数のフォントがあると
+		/// 文字が重なったり欠けたりする。Mono の内部の表 (Line.kerning_fonts) を、どのフォントも
+		/// 登録しない表に替えて、文字ごとの幅で並べさせる (.NET Framework にはこの型がなく、何もしない)。
+		/// </summary>
+		static RichTextEx()
+		{
+			Type line = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.Line");
+			FieldInfo kerningFonts = line == null ? null : line.GetField("kerning_fonts", BindingFlags.NonPublic | BindingFlags.Static);
+			if (kerningFonts != null && kerningFonts.FieldType == typeof(Hashtable))
+			{
+				RuntimeHelpers.RunClassConstructor(line.TypeHandle);
+				kerningFonts.SetValue(null, new NoKerningFonts());
+			}
+		}
+
+		private class NoKerningFonts : Hashtable
+		{
+			public override void Add(object key, object value)
+			{
+			}
+
+			public override bool ContainsKey(object key)
+			{
+				return false;
+			}
+		}
+
+		#endregion
+
 		#region 文字の書式
 
+		/// <summary>
+		/// 選択範囲の太字を設定 (true)、解除 (false) します。
+		/// </summary>
 		public void SetBold(bool bold)
 		{
 			SetFontStyle(FontStyle.Bold, bold);
 		}
 
+		/// <summary>
+		/// 選択範囲の斜体を設定 (true)、解除 (false) します。
+		/// </summary>
 		public void SetItalic(bool italic)
 		{
 			SetFontStyle(FontStyle.Italic, italic);
 		}
 
+		/// <summary>
+		/// 選択範囲の下線を設定 (true)、解除 (false) します。
+		/// </summary>
 		public void SetUnderline(bool underline)
 		{
 			SetFontStyle(FontStyle.Underline, underline);
 		}
 
+		/// <summary>
+		/// 選択範囲の打ち消し線を設定 (true)、解除 (false) します。
+		/// </summary>
 		public void SetStrikeOut(bool strikeout)
 		{
 			SetFontStyle(FontStyle.Strikeout, strikeout);
 		}
 
+		/// <summary>
+		/// 選択範囲のすべての文字が太字かどうか
+		/// </summary>
 		public bool IsBold()
 		{
 			return HasFontStyle(FontStyle.Bold);
 		}
 
+		/// <summary>
+		/// 選択範囲のすべての文字が斜体かどうか
+		/// </summary>
 		public bool IsItalic()
 		{
 			return HasFontStyle(FontStyle.Italic);
 		}
 
+		/// <summary>
+		/// 選択範囲のすべての文字が下線かどうか
+		/// </summary>
 		public bool IsUnderline()
 		{
 			return HasFontStyle(FontStyle.Underline);
 		}
 
+		/// <summary>
+		/// 選択範囲のすべての文字が打ち消し線かどうか
+		/// </summary>
 		public bool IsStrikeout()
 		{
 			return HasFontStyle(FontStyle.Strikeout);
@@ -122,33 +182,49 @@ namespace Memon
 		}
 
 		/// <summary>
-		/// 選択範囲を同じフォントの文字の並びに分け、並びごとにそこを選択して action を呼びます。
+		/// 選択範囲を行ごと、同じフォントの文字の並びごとに分け、並びごとにそこを選択して action を呼びます。
 		/// 終わると元の選択範囲に戻します。
 		/// </summary>
+		/// <remarks>
+		/// Mono の RichTextBox は、SelectionFont で複数の行にまたがる範囲を正しく調べず、折り返した行の
+		/// 先頭や末尾では選択範囲を一文字ずらして扱い、SelectionLength は改行を 2 文字と数える。
+		/// そのため折り返しを止めて行ごとに調べ、長さは SelectedText から取る。
+		/// </remarks>
 		private void ForEachFontRun(Action<Font> action)
 		{
 			int start = SelectionStart;
-			int length = SelectionLength;
-			if (length == 0)
+			string selected = SelectedText;
+			if (selected.Replace("\n", "") == "")
 			{
 				action(SelectionFont ?? Font);
 				return;
 			}
 
+			bool wordWrap = WordWrap;
 			isMovingSelection = true;
 			try
 			{
-				ForEachFontRun(start, length, action);
-				Select(start, length);
+				WordWrap = false;
+				int lineStart = start;
+				foreach (string line in selected.Split('\n'))
+				{
+					if (line.Length > 0)
+					{
+						ForEachFontRun(lineStart, line.Length, action);
+					}
+					lineStart += line.Length + 1;
+				}
 			}
 			finally
 			{
+				WordWrap = wordWrap;
+				Select(start, selected.Length);
 				isMovingSelection = false;
 			}
 		}
 
 		/// <summary>
-		/// start から length 文字を、フォントが一つに決まるまで半分に分けてたどります。
+		/// 一行の中の start から length 文字を、フォントが一つに決まるまで半分に分けてたどります。
 		/// (SelectionFont はフォント名、サイズ、スタイルのどれかが混ざると null)
 		/// </summary>
 		private void ForEachFontRun(int start, int length, Action<Font> action)
@@ -205,12 +281,14 @@ namespace Memon
 		/// <returns>1: すべてリンク、0: リンクなし、-1: リンクとそれ以外が混在</returns>
 		public int GetSelectionLink()
 		{
-			Match link = GetLinkAt(SelectionStart, SelectionLength);
+			int start = SelectionStart;
+			int length = SelectedText.Length;
+			Match link = GetLinkAt(start, length);
 			if (link == null)
 			{
 				return 0;
 			}
-			if (link.Index <= SelectionStart && SelectionStart + SelectionLength <= link.Index + link.Length)
+			if (link.Index <= start && start + length <= link.Index + link.Length)
 			{
 				return 1;
 			}
@@ -218,12 +296,13 @@ namespace Memon
 		}
 
 		/// <summary>
-		/// 選択範囲 (カーソル位置) のリンクを外します。表示名の付いたリンクは表示名だけを残します。
-		/// URL の文字列は常にリンクなので、そのまま残ります。
+		/// link が false のとき、選択範囲 (カーソル位置) のリンクを外します。表示名の付いたリンクは
+		/// 表示名だけを残します。URL の文字列は常にリンクなので、そのまま残ります。
+		/// (リンクは InsertLink で作るので、true のときは何もしない)
 		/// </summary>
 		public void SetSelectionLink(bool link)
 		{
-			Match match = GetLinkAt(SelectionStart, SelectionLength);
+			Match match = GetLinkAt(SelectionStart, SelectedText.Length);
 			if (link || match == null || !match.Groups[1].Success)
 			{
 				return;

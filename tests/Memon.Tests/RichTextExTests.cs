@@ -8,42 +8,64 @@ namespace Memon.Tests
 {
 	public class RichTextExTests
 	{
+		private static RichTextEx ShowBox(Form form)
+		{
+			RichTextEx box = new RichTextEx();
+			box.Dock = DockStyle.Fill;
+			form.Controls.Add(box);
+			form.Show();
+			return box;
+		}
+
 		[Fact]
 		public void BoldOnMixedSelectionKeepsEachRunsFont()
 		{
-			RichTextEx box = new RichTextEx();
-			box.Text = "aaaa bbbb";
-			box.Select(0, 4);
+			Form form = new Form();
+			RichTextEx box = ShowBox(form);
+			box.Dock = DockStyle.None;
+			box.Width = 60;
+			box.WordWrap = false; // Mono の SelectionFont は折り返しの位置で一文字ずれるので、書式の用意と確認は折り返さずに行う
+			box.Text = "aaaa bbbb\nccc";
+			box.Select(0, 5);
 			box.SelectionFont = new Font(FontFamily.GenericSerif, 14);
-			box.Select(4, 5);
+			box.Select(5, 4);
 			box.SelectionFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Italic);
-			string serif = FontFamily.GenericSerif.Name, sans = FontFamily.GenericSansSerif.Name;
+			Font serif = new Font(FontFamily.GenericSerif, 14), sans = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Italic);
+			box.WordWrap = true;
+			Assert.Equal(1, box.GetLineFromCharIndex(5)); // 「bbbb」は折り返した次の行
 
-			box.Select(2, 5);
+			box.Select(2, 9);
 			Assert.False(box.IsBold());
 			box.SetBold(true);
 			Assert.True(box.IsBold());
 			Assert.Equal(2, box.SelectionStart);
-			Assert.Equal(5, box.SelectionLength);
+			Assert.Equal("aa bbbb\nc", box.SelectedText);
+			box.WordWrap = false;
 
 			box.Select(0, 2);
+			Assert.Equal(serif, box.SelectionFont);
+			box.Select(2, 3);
+			Assert.Equal(new Font(serif, FontStyle.Bold), box.SelectionFont);
+			box.Select(5, 4);
+			Assert.Equal(new Font(sans, FontStyle.Bold | FontStyle.Italic), box.SelectionFont);
+			box.Select(10, 1);
+			Assert.Equal(new Font(box.Font, FontStyle.Bold), box.SelectionFont);
+			box.Select(11, 2);
 			Assert.Equal(FontStyle.Regular, box.SelectionFont.Style);
-			box.Select(2, 2);
-			Assert.Equal(new Font(serif, 14, FontStyle.Bold), box.SelectionFont);
-			box.Select(4, 3);
-			Assert.Equal(new Font(sans, 9, FontStyle.Bold | FontStyle.Italic), box.SelectionFont);
-			box.Select(7, 2);
-			Assert.Equal(new Font(sans, 9, FontStyle.Italic), box.SelectionFont);
+
+			// 一行の中でフォントが変わっても文字は左から順に並ぶ
+			for (int i = 1; i < 4; i++)
+			{
+				Assert.True(box.GetPositionFromCharIndex(i + 1).X > box.GetPositionFromCharIndex(i).X);
+			}
+			form.Close();
 		}
 
 		[Fact]
 		public void InsertedLinkIsReadBackClickedAndRemoved()
 		{
 			Form form = new Form();
-			RichTextEx box = new RichTextEx();
-			box.Dock = DockStyle.Fill;
-			form.Controls.Add(box);
-			form.Show();
+			RichTextEx box = ShowBox(form);
 			box.Text = "memo ";
 			box.Select(5, 0);
 			box.InsertLink("Memon", "http://example.com/memon");
