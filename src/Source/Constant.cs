@@ -47,7 +47,7 @@ namespace Memon
 		public const string SORT_DESCENDING = "descending";
 		public const string TRUE = "true";
 		public const string FALSE = "false";
-		public const string NEW_MEMO_FILE_DATA = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<memon version=\"" + MEMOFILE_VERSION + "\">\r\n</memon>\r\n";
+		public const string NEW_MEMO_FILE_DATA = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<" + MEMON + " version=\"" + MEMOFILE_VERSION + "\">\r\n</" + MEMON + ">\r\n";
 		public const string SECRET_PASSWORD = "MemonSecretPassword";
 		#endregion
 

@@ -141,8 +141,8 @@ namespace Memon.Tests
 				File.WriteAllText(Path.Combine(box, "b.rtf"), "みかんの話");
 				string date = new DateTime(2024, 5, 10).ToString();
 				XmlDocument doc = new XmlDocument();
-				doc.LoadXml("<memon><memo title='上のメモ' created='" + date + "' updated='" + date + "' icon='2'>b.rtf</memo>"
-					+ "<group title='果物' icon='2'><memo title='りんごメモ' created='" + date + "' updated='" + date + "' icon='2'>a.rtf</memo></group></memon>");
+				doc.LoadXml("<Memon><memo title='上のメモ' created='" + date + "' updated='" + date + "' icon='2'>b.rtf</memo>"
+					+ "<group title='果物' icon='2'><memo title='りんごメモ' created='" + date + "' updated='" + date + "' icon='2'>a.rtf</memo></group></Memon>");
 				using (MainForm mainForm = new MainForm())
 				{
 					mainForm.doc = doc;

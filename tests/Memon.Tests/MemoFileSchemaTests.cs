@@ -22,22 +22,22 @@ namespace Memon.Tests
 		public void AcceptsNewSavedEncryptedAndOldMemoFiles()
 		{
 			Load(Constant.NEW_MEMO_FILE_DATA);
-			Load("<memon version='4.0' creator='c' title='t' created='1' updated='2' currentGroup='[ box ]\\g' currentMemo='m'"
+			Load("<Memon version='4.0' creator='c' title='t' created='1' updated='2' currentGroup='[ box ]\\g' currentMemo='m'"
 				+ " open='true' sort='descending' sortedColumn='2'>"
 				+ "<group title='g' icon='1' iconType='standard' open='false' sort='ascending' sortedColumn='0'>"
 				+ "<group title='g2' icon='AAEC' iconType='custom' open='true'/>"
 				+ "<memo title='m' icon='3' iconType='standard' created='1' updated='2' importance='★' tag='t' type='sticky'"
 				+ " backColor='-1' x='1' y='2' width='3' height='4' currentGroup='g'>0123.memo</memo></group>"
-				+ "<memo title='r' icon='2' created='1' updated='2'>4567.memo</memo></memon>");
-			Load("<memon version='4.0' password='cGFzcw==' title='dGl0bGU='><memo title='bQ==' x='MQ==' backColor='LTE='>ZmlsZQ==</memo></memon>");
-			Load("<memon version='3.0'><group title='g' icon='1' open='true'><memo title='m' icon='2' updated='1'>{\\rtf1 old text}</memo></group></memon>");
+				+ "<memo title='r' icon='2' created='1' updated='2'>4567.memo</memo></Memon>");
+			Load("<Memon version='4.0' password='cGFzcw==' title='dGl0bGU='><memo title='bQ==' x='MQ==' backColor='LTE='>ZmlsZQ==</memo></Memon>");
+			Load("<Memon version='3.0'><group title='g' icon='1' open='true'><memo title='m' icon='2' updated='1'>{\\rtf1 old text}</memo></group></Memon>");
 		}
 
 		[Fact]
 		public void RefusesAFileThatIsNotAMemoFile()
 		{
 			Assert.Throws<XmlSchemaValidationException>(() => Load("<configuration><appSettings/></configuration>"));
-			Assert.Throws<XmlSchemaValidationException>(() => Load("<memon version='4.0'><note/></memon>"));
+			Assert.Throws<XmlSchemaValidationException>(() => Load("<Memon version='4.0'><note/></Memon>"));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Memon.Tests
 		private static XmlDocument CreateMemoBox(string folder)
 		{
 			XmlDocument doc = new XmlDocument();
-			doc.LoadXml("<memon version='4.0' title='box'><group title='g'><memo title='m' created='2026/12/10' importance='2'>" + MemoFile + "</memo></group></memon>");
+			doc.LoadXml("<Memon version='4.0' title='box'><group title='g'><memo title='m' created='2026/12/10' importance='2'>" + MemoFile + "</memo></group></Memon>");
 			File.WriteAllText(Path.Combine(folder, MemoFile), "本文");
 			return doc;
 		}
@@ -27,7 +27,8 @@ namespace Memon.Tests
 			string password = Security.EncryptData(Constant.SECRET_PASSWORD, Security.CreateHashData("password1"));
 
 			Security.EncryptXmlData(password, doc.DocumentElement, folder, null);
-			XmlNode memo = doc.SelectSingleNode("/memon/group/memo");
+			XmlNode memo = doc.SelectSingleNode("/Memon/group/memo");
+			Assert.NotEqual("box", doc.DocumentElement.Attributes["title"].Value);
 			Assert.NotEqual("m", memo.Attributes["title"].Value);
 			Assert.True(Security.IsEncrypted(password, File.ReadAllText(Path.Combine(folder, MemoFile))));
 
@@ -36,7 +37,7 @@ namespace Memon.Tests
 			try
 			{
 				Security.DecryptXmlData(wrong, copy.DocumentElement, folder, false);
-				Assert.NotEqual("m", copy.SelectSingleNode("/memon/group/memo").Attributes["title"].Value);
+				Assert.NotEqual("m", copy.SelectSingleNode("/Memon/group/memo").Attributes["title"].Value);
 			}
 			catch (System.Security.Cryptography.CryptographicException)
 			{
@@ -44,7 +45,7 @@ namespace Memon.Tests
 
 			Security.DecryptXmlData(password, doc.DocumentElement, folder, true);
 			Assert.Equal("box", doc.DocumentElement.Attributes["title"].Value);
-			Assert.Equal("g", doc.SelectSingleNode("/memon/group").Attributes["title"].Value);
+			Assert.Equal("g", doc.SelectSingleNode("/Memon/group").Attributes["title"].Value);
 			Assert.Equal("m", memo.Attributes["title"].Value);
 			Assert.Equal("2", memo.Attributes["importance"].Value);
 			Assert.Equal("本文", File.ReadAllText(Path.Combine(folder, MemoFile)));

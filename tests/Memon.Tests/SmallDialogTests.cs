@@ -15,7 +15,7 @@ namespace Memon.Tests
 			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			Directory.CreateDirectory(folder);
 			XmlDocument doc = new XmlDocument();
-			doc.LoadXml("<memon version='4.0'/>");
+			doc.LoadXml("<Memon version='4.0'/>");
 			using (SetUpForm setUp = new SetUpForm())
 			using (PasswordForm form = new PasswordForm())
 			{

@@ -23,10 +23,10 @@ namespace Memon.Tests
 
 			MainForm form = new MainForm();
 			form.doc = new XmlDocument();
-			form.doc.LoadXml("<memon version=\"4.0\">" +
+			form.doc.LoadXml("<Memon version=\"4.0\">" +
 				"<memo title=\"A\" icon=\"1\" created=\"2020/01/01 0:00:00\" updated=\"2020/01/01 0:00:00\">a.memo</memo>" +
 				"<memo title=\"B\" icon=\"1\" created=\"2020/01/01 0:00:00\" updated=\"2020/01/01 0:00:00\">b.memo</memo>" +
-				"</memon>");
+				"</Memon>");
 			typeof(MainForm).GetField("memoBoxPath", Any).SetValue(form, box);
 			form.treeView.Nodes.Add(new TreeNode("[ test ]"));
 			form.treeView.SelectedNode = form.treeView.Nodes[0];
