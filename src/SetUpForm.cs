@@ -1954,7 +1954,7 @@ namespace Memon
 		/// <param name="e">イベント引数</param>
 		private void SetUpForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (checkBoxEncrypt.Checked && isButtonOKClicked)
+			if (checkBoxEncrypt.Checked && (isButtonOKClicked || DialogResult == DialogResult.OK))
 			{
 				if (textBoxPasswd == null || textBoxPasswd.Text.Length < 8)
 				{

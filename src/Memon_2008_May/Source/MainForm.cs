@@ -1027,7 +1027,7 @@ namespace Memon
                 return null;
             }
 
-            doc = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             try
             {
                 doc.Load(xrReader);

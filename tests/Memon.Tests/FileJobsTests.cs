@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Memon;
+using Xunit;
+
+namespace Memon.Tests
+{
+	/// <summary>
+	/// 起動 (ジョブ1)、メモファイルを開く (ジョブ3)、保存 (ジョブ7) を MainForm のハンドラ経由で確かめる
+	/// </summary>
+	public class FileJobsTests
+	{
+		private static readonly string ConfigFile = Path.Combine(Path.Combine(
+			Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Constant.MEMON), "Memon.config");
+
+		private static string NewFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		private static void Handle(MainForm form, string item)
+		{
+			DialogAnswerer.Call(form, "ToolStripHandler", DialogAnswerer.Field(form, item), EventArgs.Empty);
+			Application.DoEvents();
+		}
+
+		// 試用期間内として起動する (他のテストが残した起動日に左右されない)
+		private static void Start(MainForm form)
+		{
+			form.config.Append(Constant.CREATED, Convert.ToString(DateTime.Now));
+			form.Show();
+			Application.DoEvents();
+		}
+
+		// 設定ファイルを元に戻す (テスト同士で設定を持ち越さない)
+		private static void KeepSettings(Action test)
+		{
+			byte[] saved = File.Exists(ConfigFile) ? File.ReadAllBytes(ConfigFile) : null;
+			try { test(); }
+			finally
+			{
+				if (saved != null) File.WriteAllBytes(ConfigFile, saved);
+				else File.Delete(ConfigFile);
+			}
+		}
+
+		// 既定の答え: メモ箱作成は folder/box、ファイル選択ダイアログは先に入れた名前で開く/保存、メッセージは OK (はい)
+		private static void Answer(Form f, string folder)
+		{
+			if (f is MemoBoxForm)
+			{
+				((TextBox)DialogAnswerer.Field(f, "textBoxMemoBoxName")).Text = "box";
+				((TextBox)DialogAnswerer.Field(f, "textBoxMemoBoxPath")).Text = folder;
+				f.DialogResult = DialogResult.OK;
+			}
+			else if (f.GetType().Name == "DialogForm")
+			{
+				foreach (Control c in f.Controls)
+				{
+					if (c is Button && (c.Text == "Open" || c.Text == "Save")) ((Button)c).PerformClick();
+				}
+			}
+			else if (f.GetType().Name == "MessageBoxForm")
+			{
+				f.DialogResult = f.Text == "メモファイル保存の確認" ? DialogResult.Yes : DialogResult.OK;
+			}
+			else f.Close();
+		}
+
+		// 最初のグループの index 番目のメモを選んで、エディタの本文を返す
+		private static string SelectedMemoText(MainForm form, int index)
+		{
+			form.treeView.SelectedNode = form.treeView.Nodes[0].Nodes[0];
+			Application.DoEvents();
+			form.listView.Items[index].Selected = true;
+			Application.DoEvents();
+			return ((RichTextBox)DialogAnswerer.Field(form, "richTextBox")).Text;
+		}
+
+		[Fact]
+		public void OldXmlFileIsConvertedAndPasswordIsAskedOnOpen()
+		{
+			string folder = NewFolder();
+			string xml = Path.Combine(folder, "old.xml");
+			File.WriteAllText(xml, "<Memon version=\"3.0\"><group title=\"g\" icon=\"2\">" +
+				"<memo title=\"m\" icon=\"1\" updated=\"2008/05/01 10:00:00\">old text</memo></group></Memon>");
+			KeepSettings(() =>
+			{
+				MainForm form = new MainForm();
+				int passwordTries = 0;
+				using (DialogAnswerer answerer = new DialogAnswerer(form, f =>
+				{
+					if (f is SetUpForm)
+					{
+						// ツール > 設定 のメモファイル タブで暗号化パスワードを設定
+						((CheckBox)DialogAnswerer.Field(f, "checkBoxEncrypt")).Checked = true;
+						((TextBox)DialogAnswerer.Field(f, "textBoxPasswd")).Text = "password1";
+						((TextBox)DialogAnswerer.Field(f, "textBoxConfirmPasswd")).Text = "password1";
+						((Button)DialogAnswerer.Field(f, "buttonOK")).PerformClick();
+					}
+					else if (f is PasswordForm)
+					{
+						// 1 回目は間違い、2 回目は正しいパスワード
+						f.Controls["textBoxPassword"].Text = ++passwordTries == 1 ? "wrong pass" : "password1";
+						((Button)f.Controls["buttonOK"]).PerformClick();
+					}
+					else Answer(f, folder);
+				}))
+				{
+					Start(form);
+					// 変更したまま別のファイル (旧形式) を開く
+					Handle(form, "toolStripMenuItemCreateNewMemoFile");
+					Handle(form, "toolStripMenuItemCreateNewGroup");
+					form.treeView.LabelEdit = false;
+					((OpenFileDialog)DialogAnswerer.Field(form, "openFileDialog")).FileName = xml;
+					Handle(form, "toolStripMenuItemOpen");
+					Assert.Contains(Constant.NEW_GROUP + "1", File.ReadAllText(Path.Combine(folder, "box", "box.memon")));
+					string memon = Path.Combine(folder, "old", "old.memon");
+					Assert.EndsWith(" - " + memon, form.Text);
+					Assert.Equal("old text", SelectedMemoText(form, 0));
+
+					Handle(form, "toolStripMenuItemSetup");
+					Handle(form, "toolStripMenuItemSave");
+					Handle(form, "toolStripMenuItemClose");
+					string memoFile = Directory.GetFiles(Path.Combine(folder, "old"), "*.memo")[0];
+					Assert.DoesNotContain("old text", File.ReadAllText(memoFile));
+
+					// 最近使ったファイルから開き直す: パスワードを 1 回間違えた後、正しいパスワードで開ける
+					Handle(form, "toolStripMenuItemDummy1");
+					Assert.Equal(2, passwordTries);
+					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
+					Assert.Equal("old text", SelectedMemoText(form, 0));
+					form.Close();
+				}
+			});
+		}
+	}
+}
