@@ -169,12 +169,12 @@ namespace Memon
         /// </summary>
         private void initAutoSaveTime()
         {
-            // 保存設定が有効の場合
-            if (Convert.ToBoolean(this.config.GetValue(Constant.SETUP_MANUALSAVE)))
-            {
-                // 自動保存タイマーを停止
-                autoSaveTimer.Stop();
+            // 自動保存タイマーを停止
+            autoSaveTimer.Stop();
 
+            // 自動保存が有効の場合
+            if (!Convert.ToBoolean(this.config.GetValue(Constant.SETUP_MANUALSAVE)))
+            {
                 // 自動保存時間設定取得
                 string autoSaveTime = this.config.GetValue(Constant.SETUP_AUTOSAVETIME);
 

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Memon;
 using Xunit;
 
@@ -134,6 +136,61 @@ namespace Memon.Tests
 					Assert.Equal(2, passwordTries);
 					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
 					Assert.Equal("old text", SelectedMemoText(form, 0));
+					form.Close();
+				}
+			});
+		}
+	
+		[Fact]
+		public void SaveAsWritesFileAndBackupAndAutoSaveAndClosePromptSave()
+		{
+			string folder = NewFolder();
+			string backups = Path.Combine(folder, "bk");
+			KeepSettings(() =>
+			{
+				MainForm form = new MainForm();
+				form.config.Append(Constant.SETUP_MANUALSAVE, "False");
+				form.config.Append(Constant.SETUP_AUTOSAVETIME, "1");
+				form.config.Append(Constant.SETUP_CREATEBACKUPFILE, "True");
+				form.config.Append(Constant.SETUP_BACKUPFILEDIR, backups);
+				form.config.Append(Constant.SETUP_APPENDDATETOBACKUPFILENAME, "True");
+				form.config.Append(Constant.SETUP_MAXBACKUPFILECHECKED, "True");
+				form.config.Append(Constant.SETUP_MAXBACKUPFILECOUNT, "1");
+				RichTextBox editor = (RichTextBox)DialogAnswerer.Field(form, "richTextBox");
+				using (DialogAnswerer answerer = new DialogAnswerer(form, f => Answer(f, folder)))
+				{
+					Start(form);
+					Handle(form, "toolStripMenuItemCreateNewMemoFile");
+					Handle(form, "toolStripMenuItemCreateNewMemo");
+					form.listView.LabelEdit = false;
+					editor.Text = "first text";
+
+					// 名前を付けて保存: 新しい名前のファイルと、日時付きのバックアップ フォルダ
+					Directory.CreateDirectory(backups);
+					string copy = Path.Combine(folder, "box", "copy.memon");
+					((SaveFileDialog)DialogAnswerer.Field(form, "saveFileDialog")).FileName = copy;
+					Handle(form, "toolStripMenuItemSaveAs");
+					Assert.True(File.Exists(copy));
+					Assert.EndsWith(" - " + copy, form.Text);
+					string backup = Assert.Single(Directory.GetDirectories(backups));
+					Assert.StartsWith("~copy", Path.GetFileName(backup));
+					Assert.True(File.Exists(Path.Combine(backup, "copy.memon")));
+
+					// 自動保存: タイマーが動いていて、刻みで変更を保存する (バックアップは最大 1 個のまま)
+					Thread.Sleep(1100);
+					editor.Text = "second text";
+					Assert.True(((Timer)DialogAnswerer.Field(form, "autoSaveTimer")).Enabled, "timer");
+					DialogAnswerer.Call(form, "autoSaveTimer_Tick", form, EventArgs.Empty);
+					Assert.NotEqual(backup, Assert.Single(Directory.GetDirectories(backups)));
+					string memo = Directory.GetFiles(Path.Combine(folder, "box"), "*.memo")[0];
+					Assert.Contains("second text", File.ReadAllText(memo));
+
+					// 手動保存の設定では、閉じる時に保存を確かめる (はい → 保存)
+					form.config.Append(Constant.SETUP_MANUALSAVE, "True");
+					editor.Text = "third text";
+					Handle(form, "toolStripMenuItemClose");
+					Assert.Contains("MessageBoxForm:メモファイル保存の確認", answerer.Seen);
+					Assert.Contains("third text", File.ReadAllText(memo));
 					form.Close();
 				}
 			});
