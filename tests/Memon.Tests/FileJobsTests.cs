@@ -195,5 +195,40 @@ namespace Memon.Tests
 				}
 			});
 		}
+	
+		[Fact]
+		public void LayoutIsKeptForTheNextStartAndRecentFileReopens()
+		{
+			string folder = NewFolder();
+			KeepSettings(() =>
+			{
+				MainForm first = new MainForm();
+				using (new DialogAnswerer(first, f => Answer(f, folder)))
+				{
+					Start(first);
+					Handle(first, "toolStripMenuItemCreateNewMemoFile");
+					first.config.Append(Constant.SETUP_OPENMEMOFILEUSEDMOSTRECENTLY, "True");
+					first.Bounds = new Rectangle(30, 40, 700, 500);
+					((Panel)DialogAnswerer.Field(first, "panelTreeView")).Width = 123;
+					first.listView.Columns[0].Width = 77;
+					Handle(first, "toolStripMenuItemShowList");
+					first.Close();
+				}
+
+				// 2 回目の起動: 同じ設定ファイルから配置を戻し、最近使ったメモファイルを開く
+				MainForm second = new MainForm();
+				using (new DialogAnswerer(second, f => Answer(f, folder)))
+				{
+					Start(second);
+					Assert.Equal(new Rectangle(30, 40, 700, 500), second.Bounds);
+					Assert.Equal(123, ((Panel)DialogAnswerer.Field(second, "panelTreeView")).Width);
+					Assert.Equal(77, second.listView.Columns[0].Width);
+					Assert.False(((ToolStripMenuItem)DialogAnswerer.Field(second, "toolStripMenuItemShowList")).Checked);
+					Assert.False(second.listView.Visible);
+					Assert.EndsWith(" - " + Path.Combine(folder, "box", "box.memon"), second.Text);
+					second.Close();
+				}
+			});
+		}
 	}
 }
