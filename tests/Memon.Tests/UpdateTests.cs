@@ -12,8 +12,6 @@ namespace Memon.Tests
 {
 	public class UpdateTests
 	{
-		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
 		[Fact]
 		public void NewerVersionIsDownloadedToTheChosenFile()
 		{
@@ -33,12 +31,11 @@ namespace Memon.Tests
 				UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
 			try {
 				WaitForPort(8766, server);
-				using (MainForm form = new MainForm())
-				using (var timer = new System.Windows.Forms.Timer { Interval = 200 }) {
-					SaveFileDialog dialog = (SaveFileDialog) typeof(MainForm).GetField("saveFileDialog", Private).GetValue(form);
-					timer.Tick += delegate { AnswerDialogs(dialog, target, messages); };
-					timer.Start();
-					typeof(MainForm).GetMethod("UpdateMemon", Private).Invoke(form, null);
+				using (MainForm form = new MainForm()) {
+					SaveFileDialog dialog = (SaveFileDialog) DialogAnswerer.Field(form, "saveFileDialog");
+					using (new DialogAnswerer(form, f => Answer(f, dialog, target, messages))) {
+						DialogAnswerer.Call(form, "UpdateMemon");
+					}
 				}
 				Assert.Equal(new[] { "最新バージョンのV" + version + "がご利用できます。\nダウンロードしますか？",
 									"ダウンロードが完了しました。" }, messages);
@@ -52,30 +49,19 @@ namespace Memon.Tests
 		}
 
 		/// <summary>
-		/// このスレッドで開いているメッセージボックスには Yes/OK を、保存ダイアログにはファイル名を入れて保存を押す
+		/// メッセージボックスには Yes/OK を、保存ダイアログにはファイル名を入れて保存を押す
 		/// </summary>
-		static void AnswerDialogs(SaveFileDialog dialog, string target, List<string> messages)
+		static void Answer(Form open, SaveFileDialog dialog, string target, List<string> messages)
 		{
-			foreach (Form open in new List<Form>(FormsOf(Application.OpenForms))) {
-				if (open.InvokeRequired) {
-					continue;
-				}
-				if (open.GetType().Name == "MessageBoxForm") {
-					messages.Add((string) open.GetType().GetField("msgbox_text", Private).GetValue(open));
-					var buttons = (MessageBoxButtons) open.GetType().GetField("msgbox_buttons", Private).GetValue(open);
-					open.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
-				}
-				else if (open.GetType().Name == "DialogForm" && open.Visible) {
-					((ComboBox) typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = target;
-					((Button) typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
-				}
+			if (open.GetType().Name == "MessageBoxForm") {
+				messages.Add((string) DialogAnswerer.Field(open, "msgbox_text"));
+				bool yesNo = (MessageBoxButtons) DialogAnswerer.Field(open, "msgbox_buttons") == MessageBoxButtons.YesNo;
+				open.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
 			}
-		}
-
-		static IEnumerable<Form> FormsOf(FormCollection forms)
-		{
-			foreach (Form f in forms) {
-				yield return f;
+			else {
+				const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+				((ComboBox) typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = target;
+				((Button) typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
 			}
 		}
 
