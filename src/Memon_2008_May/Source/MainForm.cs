@@ -316,7 +316,7 @@ namespace Memon
                     MoveFromListViewItemToTreeNode(srcItem, nodeOver);
                 }
 
-                treeView.SelectedNode = currentTreeNode;
+                if (currentTreeNode.TreeView == treeView) treeView.SelectedNode = currentTreeNode;
                 currentTreeNode = null;
             }
         }
@@ -353,7 +353,7 @@ namespace Memon
                 targetNodeParent.AppendChild(srcNodeParent);
             }
 
-            treeView.Nodes.Remove(srcNode);
+            srcNode.Remove();
 
             while (targetNode.Nodes.Count > 0)
             {
