@@ -104,7 +104,7 @@ namespace Memon.Tests
 				NewGroup(form, root, "A");
 				NewGroup(form, root.Nodes[0], "C");
 				NewGroup(form, root, "B");
-				Assert.NotNull(Xml(form, "/memon/group[@title='A']/group[@title='C']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='A']/group[@title='C']"));
 
 				// 空、使えない文字、同じ名前は拒否される
 				TreeNode b = root.Nodes[1];
@@ -113,7 +113,7 @@ namespace Memon.Tests
 				Assert.False(RenameGroup(form, b, "x/y"));
 				Assert.False(RenameGroup(form, b, "A"));
 				Assert.Equal(seen + 2, answerer.Seen.Count);
-				Assert.NotNull(Xml(form, "/memon/group[@title='B']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='B']"));
 
 				// 展開状態はファイルに残る
 				root.Nodes[0].Collapse();
@@ -133,7 +133,7 @@ namespace Memon.Tests
 				form.treeView.SelectedNode = root.Nodes[0];
 				form.treeView.Focus();
 				Handle(form, "toolStripMenuItemDelete");
-				Assert.Null(Xml(form, "/memon/group[@title='A']"));
+				Assert.Null(Xml(form, "/*/group[@title='A']"));
 				Assert.Single(root.Nodes);
 				Assert.Equal("B", root.Nodes[0].Text);
 				form.Close();
@@ -148,7 +148,7 @@ namespace Memon.Tests
 			{
 				string memoFile = OpenFresh(form);
 				NewMemo(form, "M");
-				XmlNode memo = Xml(form, "/memon/memo[@title='M']");
+				XmlNode memo = Xml(form, "/*/memo[@title='M']");
 				Assert.NotNull(memo);
 				RichTextBox editor = (RichTextBox)DialogAnswerer.Field(form, "richTextBox");
 				Assert.True(editor.Visible);
@@ -165,7 +165,7 @@ namespace Memon.Tests
 				form.listView.Focus();
 				Handle(form, "toolStripMenuItemDelete");
 				Assert.Empty(form.listView.Items);
-				Assert.Null(Xml(form, "/memon/memo"));
+				Assert.Null(Xml(form, "/*/memo"));
 				form.Close();
 			}
 		}
@@ -187,7 +187,7 @@ namespace Memon.Tests
 				form.listView.Focus();
 				Handle(form, "toolStripMenuItemCopy");
 				Handle(form, "toolStripMenuItemPaste");
-				Assert.NotNull(Xml(form, "/memon/group[@title='A']/memo[@title='M - コピー']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='A']/memo[@title='M - コピー']"));
 
 				// すべて選択、切り取り、別のグループに貼り付けで移動
 				Handle(form, "toolStripMenuItemSelectAll");
@@ -195,14 +195,14 @@ namespace Memon.Tests
 				form.treeView.SelectedNode = root.Nodes[1];
 				form.listView.Focus();
 				Handle(form, "toolStripMenuItemPaste");
-				Assert.Equal(2, Doc(form).SelectNodes("/memon/group[@title='B']/memo").Count);
-				Assert.Null(Xml(form, "/memon/group[@title='A']/memo"));
+				Assert.Equal(2, Doc(form).SelectNodes("/*/group[@title='B']/memo").Count);
+				Assert.Null(Xml(form, "/*/group[@title='A']/memo"));
 
 				// リストのメモ M をグループ A へドラッグ
 				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
 				Drop(form, new DataObject(form.listView.SelectedItems[0]), root.Nodes[0]);
-				Assert.NotNull(Xml(form, "/memon/group[@title='A']/memo[@title='M']"));
-				Assert.Null(Xml(form, "/memon/group[@title='B']/memo[@title='M']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='A']/memo[@title='M']"));
+				Assert.Null(Xml(form, "/*/group[@title='B']/memo[@title='M']"));
 
 				// グループ A を同じ親へコピー
 				form.treeView.SelectedNode = root.Nodes[0];
@@ -210,14 +210,14 @@ namespace Memon.Tests
 				Handle(form, "toolStripMenuItemCopy");
 				form.treeView.SelectedNode = root;
 				Handle(form, "toolStripMenuItemPaste");
-				Assert.NotNull(Xml(form, "/memon/group[@title='A - コピー']/memo[@title='M']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='A - コピー']/memo[@title='M']"));
 
 				// グループ B をグループ A へドラッグ
 				TreeNode b = root.LastNode;
 				Assert.Equal("B", b.Text);
 				form.treeView.SelectedNode = b;
 				Drop(form, new DataObject(b), root.FirstNode);
-				Assert.NotNull(Xml(form, "/memon/group[@title='A']/group[@title='B']"));
+				Assert.NotNull(Xml(form, "/*/group[@title='A']/group[@title='B']"));
 				Assert.Equal(2, root.Nodes.Count);
 				Assert.Null(b.TreeView);
 				form.Close();
@@ -252,12 +252,12 @@ namespace Memon.Tests
 				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "a";
 				Application.DoEvents();
 				Handle(form, "toolStripMenuItemImportance3");
-				Assert.Equal("★★★", Xml(form, "/memon/memo[@title='a']").Attributes["importance"].Value);
+				Assert.Equal("★★★", Xml(form, "/*/memo[@title='a']").Attributes["importance"].Value);
 				Assert.Equal("★★★", form.listView.Items[GetIndex(form, "a")].SubItems[3].Text);
 				Assert.Equal(Color.Red, form.listView.Items[GetIndex(form, "a")].ForeColor);
 
 				Handle(form, "toolStripMenuItemTag");
-				Assert.Equal("work", Xml(form, "/memon/memo[@title='a']").Attributes["tag"].Value);
+				Assert.Equal("work", Xml(form, "/*/memo[@title='a']").Attributes["tag"].Value);
 				Assert.Equal("work", form.listView.Items[GetIndex(form, "a")].SubItems[4].Text);
 				form.Close();
 			}
