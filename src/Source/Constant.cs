@@ -191,8 +191,8 @@ namespace Memon
 		public static string MESSAGE_DELETE_MEMOS_CONFIRM(int count) { return count + " 件のメモを削除しますか？"; }
 		public static string MESSAGE_GROUP_OVERWRITE(string title) { return "グループ「" + title + "」は既に存在します。\n上書きしますか？"; }
 		public static string MESSAGE_MEMO_OVERWRITE(string title) { return "メモ「" + title + "」は既に存在します。\n上書きしますか？"; }
-		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」には、同じ名前のグループが既に存在します。"; }
-		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」には、同じ名前のメモが既に存在します。"; }
+		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」と同じ名前のグループが既に存在します。"; }
+		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "メモ「" + title + "」と同じ名前のメモが既に存在します。"; }
 		public static string MESSAGE_NOT_COPY_GROUP(string title) { return "グループ「" + title + "」を、そのグループ自身やサブグループにはコピーできません。"; }
 		public static string MESSAGE_NOT_MOVE_MEMO(string title) { return "メモ「" + title + "」は、同じグループには移動できません。"; }
 		public static string MESSAGE_NOT_DELETE_ROOT(string title) { return "「" + title + "」は、削除できません。"; }
