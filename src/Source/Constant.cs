@@ -47,7 +47,7 @@ namespace Memon
 		public const string SORT_DESCENDING = "descending";
 		public const string TRUE = "true";
 		public const string FALSE = "false";
-		public const string NEW_MEMO_FILE_DATA = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<memon version=\"" + MEMOFILE_VERSION + "\">\r\n</memon>\r\n";
+		public const string NEW_MEMO_FILE_DATA = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<" + MEMON + " version=\"" + MEMOFILE_VERSION + "\">\r\n</" + MEMON + ">\r\n";
 		public const string SECRET_PASSWORD = "MemonSecretPassword";
 		#endregion
 
@@ -191,8 +191,8 @@ namespace Memon
 		public static string MESSAGE_DELETE_MEMOS_CONFIRM(int count) { return count + " 件のメモを削除しますか？"; }
 		public static string MESSAGE_GROUP_OVERWRITE(string title) { return "グループ「" + title + "」は既に存在します。\n上書きしますか？"; }
 		public static string MESSAGE_MEMO_OVERWRITE(string title) { return "メモ「" + title + "」は既に存在します。\n上書きしますか？"; }
-		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」には、同じ名前のグループが既に存在します。"; }
-		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」には、同じ名前のメモが既に存在します。"; }
+		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」と同じ名前のグループが既に存在します。"; }
+		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "メモ「" + title + "」と同じ名前のメモが既に存在します。"; }
 		public static string MESSAGE_NOT_COPY_GROUP(string title) { return "グループ「" + title + "」を、そのグループ自身やサブグループにはコピーできません。"; }
 		public static string MESSAGE_NOT_MOVE_MEMO(string title) { return "メモ「" + title + "」は、同じグループには移動できません。"; }
 		public static string MESSAGE_NOT_DELETE_ROOT(string title) { return "「" + title + "」は、削除できません。"; }
