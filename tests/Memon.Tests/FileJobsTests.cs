@@ -73,12 +73,12 @@ namespace Memon.Tests
 			else f.Close();
 		}
 
-		// 最初のグループの index 番目のメモを選んで、エディタの本文を返す
-		private static string SelectedMemoText(MainForm form, int index)
+		// 最初のグループの最初のメモを選んで、エディタの本文を返す
+		private static string FirstMemoText(MainForm form)
 		{
 			form.treeView.SelectedNode = form.treeView.Nodes[0].Nodes[0];
 			Application.DoEvents();
-			form.listView.Items[index].Selected = true;
+			form.listView.Items[0].Selected = true;
 			Application.DoEvents();
 			return ((RichTextBox)DialogAnswerer.Field(form, "richTextBox")).Text;
 		}
@@ -123,7 +123,7 @@ namespace Memon.Tests
 					Assert.Contains(Constant.NEW_GROUP + "1", File.ReadAllText(Path.Combine(folder, "box", "box.memon")));
 					string memon = Path.Combine(folder, "old", "old.memon");
 					Assert.EndsWith(" - " + memon, form.Text);
-					Assert.Equal("old text", SelectedMemoText(form, 0));
+					Assert.Equal("old text", FirstMemoText(form));
 
 					Handle(form, "toolStripMenuItemSetup");
 					Handle(form, "toolStripMenuItemSave");
@@ -135,7 +135,7 @@ namespace Memon.Tests
 					Handle(form, "toolStripMenuItemDummy1");
 					Assert.Equal(2, passwordTries);
 					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
-					Assert.Equal("old text", SelectedMemoText(form, 0));
+					Assert.Equal("old text", FirstMemoText(form));
 					form.Close();
 				}
 			});
