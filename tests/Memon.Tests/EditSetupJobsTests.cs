@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Memon;
 using Xunit;
@@ -21,6 +23,17 @@ namespace Memon.Tests
 		{
 			DialogAnswerer.Call(form, handler, DialogAnswerer.Field(form, item), EventArgs.Empty);
 			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Mono のファイル選択ダイアログに path を入れて開くを押します (押すのはダイアログのメッセージループから)。
+		/// </summary>
+		private static void OpenInFileDialog(Form dialogForm, FileDialog dialog, string path)
+		{
+			const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+			Button open = (Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog);
+			dialogForm.BeginInvoke((Action)(() => open.PerformClick()));
 		}
 
 		/// <summary>
@@ -145,6 +158,122 @@ namespace Memon.Tests
 			Assert.Equal(back.ToArgb(), again.treeView.BackColor.ToArgb());
 			Assert.Equal(Color.Black.ToArgb(), again.listView.ForeColor.ToArgb());
 			again.Close();
+		}
+
+		[Fact]
+		public void StandardMemoIconAndCustomGroupIconAreKeptInTheMemoFile()
+		{
+			string box;
+			MainForm form = OpenFreshMemo(out box);
+			Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewGroup");
+			form.treeView.LabelEdit = false;
+			Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewMemo");
+			form.listView.LabelEdit = false;
+			string png = Path.Combine(box, "..", "icon.png");
+			using (Bitmap icon = new Bitmap(16, 16))
+			{
+				icon.SetPixel(3, 3, Color.Red);
+				icon.Save(png);
+			}
+			int picked = -1;
+			using (new DialogAnswerer(form, f =>
+			{
+				if (f is IconListForm)
+				{
+					ListViewItem item = ((ListView)f.Controls["listViewIcon"]).Items[3];
+					item.Selected = true;
+					picked = item.ImageIndex;
+					((Button)f.Controls["buttonOK"]).PerformClick();
+				}
+				else OpenInFileDialog(f, F<OpenFileDialog>(form, "openIconFileDialog"), png);
+			}))
+			{
+				form.Activate();
+				form.listView.Focus();
+				form.listView.Items[0].Selected = true;
+				Handle(form, "ToolStripHandler", "toolStripMenuItemIconStandard");
+				form.treeView.Focus();
+				Handle(form, "ToolStripHandler", "toolStripMenuItemIconCustom");
+			}
+			Handle(form, "ToolStripHandler", "toolStripMenuItemSave");
+			Handle(form, "ToolStripHandler", "toolStripMenuItemClose");
+
+			DialogAnswerer.Call(form, "Open", Path.Combine(box, "box.memon"));
+			ImageList groupIcons = F<ImageList>(form, "imageListGroup");
+			TreeNode group = form.treeView.Nodes[0].Nodes[0];
+			form.treeView.SelectedNode = group;
+			Application.DoEvents();
+			Assert.Equal(picked, form.listView.Items[0].ImageIndex);
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap)groupIcons.Images[group.ImageIndex]).GetPixel(3, 3).ToArgb());
+			form.Close();
+		}
+
+		[Fact]
+		public void AboutShowsProductAndVersionAndHelpWarnsThatThereIsNoHelpFile()
+		{
+			MainForm form = new MainForm();
+			List<string> about = new List<string>();
+			string warning = null;
+			using (new DialogAnswerer(form, f =>
+			{
+				if (f is SplashForm)
+				{
+					Button ok = F<Button>(f, "buttonOK");
+					about.Add(f.Text + "|" + F<Label>(f, "labelProductName").Text + "|" + F<Label>(f, "labelVersion").Text + "|" + ok.Visible);
+					ok.PerformClick();
+					return;
+				}
+				if (f.Text == Constant.CAPTION_WARNING) warning = (string)DialogAnswerer.Field(f, "msgbox_text");
+				f.Close();
+			}))
+			{
+				form.Show();
+				Application.DoEvents();
+				Handle(form, "ToolStripHandler", "toolStripMenuItemAbout");
+				Handle(form, "ToolStripHandler", "toolStripButtonAbout");
+				Handle(form, "ToolStripHandler", "toolStripMenuItemHelp");
+			}
+			string version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(MainForm).Assembly.Location).ProductVersion;
+			string expected = Constant.MEMON + " について|" + Constant.MEMON + "|バージョン " + version + "|True";
+			Assert.Equal(new[] { expected, expected }, about);
+			Assert.Equal("ヘルプファイルが存在しません。", warning);
+			form.Close();
+		}
+
+		[Fact]
+		public void TrayMenuShowsWindowAndStickiesAndExitSavesTheMemoFile()
+		{
+			string box;
+			MainForm form = OpenFreshMemo(out box);
+			F<ToolStripButton>(form, "toolStripEditButtonSticky").Checked = true;
+			Handle(form, "ToolStripEditHandler", "toolStripEditButtonSticky");
+			Form sticky = (Form)StickyManager.GetStickyList()[0];
+
+			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarHideSticky");
+			Assert.False(sticky.Visible);
+			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarShowSticky");
+			Assert.True(sticky.Visible);
+			Assert.True(F<ToolStripMenuItem>(form, "toolStripMenuItemShowSticky").Checked);
+
+			// 最小化してタスクトレイにしまった窓 (MainForm_SizeChanged が隠す) は、アイコンのクリックとメニューで出てくる
+			form.Hide();
+			typeof(MainForm).GetField("formWindowState", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, FormWindowState.Minimized);
+			DialogAnswerer.Call(form, "notifyIcon_MouseClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Assert.True(form.Visible);
+			form.Hide();
+			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarShow");
+			Assert.True(form.Visible);
+
+			// 終了は変更を保存してから閉じる (手動保存の設定では保存するかを確かめる)
+			F<RichTextEx>(form, "richTextBox").Text = "saved on exit";
+			using (new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
+			{
+				Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarExit");
+			}
+			Assert.True(form.IsDisposed);
+			RichTextBox saved = new RichTextBox();
+			saved.Rtf = File.ReadAllText(Directory.GetFiles(box, "*.memo")[0]);
+			Assert.Equal("saved on exit", saved.Text.Trim());
 		}
 	}
 }
