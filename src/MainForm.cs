@@ -461,6 +461,7 @@ namespace Memon
                 // 検索する文字列が空文字ではない場合のみ検索
                 if ((searchValue != null) && (searchValue.Length != 0))
                 {
+                    int lengthMatched = searchString.Length;
                     if (!this.searchForm.checkBoxDistinguishBigAndSmallString.Checked)
                     {
                         // 大文字と小文字を区別しない場合
@@ -484,19 +485,20 @@ namespace Memon
                     // 単語単位で検索にチェックが入っている場合
                     if (this.searchForm.checkBoxSearchPerWord.Checked && (indexMatched != -1))
                     {
-                        indexMatched = CheckSearchConditionPerWord(searchValue, srcText, startIndex, isClickedSearchLowerButton);
+                        indexMatched = CheckSearchConditionPerWord(searchValue, srcText, isClickedSearchLowerButton ? startIndex + this.richTextBox.SelectionLength : startIndex, isClickedSearchLowerButton);
                     }
                     // 正規表現を使用する場合
                     if (this.searchForm.checkBoxUseRegularExpression.Checked)
                     {
-                        Regex regex = new Regex(searchForm.GetSearchString());
-                        Match match = regex.Match(richTextBox.Text);
+                        Regex regex = new Regex(searchForm.GetSearchString(), isClickedSearchLowerButton ? RegexOptions.None : RegexOptions.RightToLeft);
+                        Match match = regex.Match(richTextBox.Text, isClickedSearchLowerButton ? richTextBox.SelectionStart + richTextBox.SelectionLength : richTextBox.SelectionStart);
                         indexMatched = match.Success ? match.Index : -1;
+                        lengthMatched = match.Length;
                     }
                     // 検索文字列が見つかった場合は文字列を選択状態にする
                     if (indexMatched != -1)
                     {
-                        this.richTextBox.Select(indexMatched, this.searchForm.GetSearchString().Length);
+                        this.richTextBox.Select(indexMatched, lengthMatched);
                     }
                     else
                     {

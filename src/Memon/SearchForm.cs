@@ -422,7 +422,10 @@ namespace Memon
 		/// <param name="e">イベントデータを含む EventArgs。</param>
 		private void comboBoxSearchString_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			this.searchString = this.comboBoxSearchString.SelectedItem.ToString();
+			if(this.comboBoxSearchString.SelectedItem != null)
+			{
+				this.searchString = this.comboBoxSearchString.SelectedItem.ToString();
+			}
 		}
 
 		/// <summary>
