@@ -25,6 +25,7 @@ namespace Memon
                 {
                     this.ImportFile(fileName, this.currentGroupNode);
                 }
+                this.SaveMemo();
                 this.RepaintListView(this.treeView.SelectedNode);
                 MessageBoxEx.Show(this, "インポートが正常に完了しました。", "インポート完了", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -66,8 +67,8 @@ namespace Memon
                 XmlNode tmpGroupNode = this.currentGroupNode;
 
                 // 何階層分生成するかをカウント
-                string[] w = subFolderPath.Split('\\');
-                string[] w2 = folderPath.Split('\\');
+                string[] w = subFolderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
+                string[] w2 = folderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
                 int hierarchical = w.Length - w2.Length + 1;
 
                 // 生成してある階層に同名のグループ名がない場合は
@@ -148,8 +149,10 @@ namespace Memon
                 XmlNode newXmlMemoNode = this.CreateXmlMemoNode(memoTitle, "1", Constant.ICONTYPE_STANDARD, contentFileName, null, null, null, null);
                 selectedGroupNode.InsertBefore(newXmlMemoNode, selectedGroupNode.FirstChild);
 
-                richTextBox.Text = pureText;
-                this.SaveMemoFileInBox(contentFileName, richTextBox.Rtf);
+                RichTextBox rtfBox = new RichTextBox();
+                rtfBox.Font = richTextBox.Font;
+                rtfBox.Text = pureText;
+                this.SaveMemoFileInBox(contentFileName, rtfBox.Rtf);
                 this.isUpdatedXmlNode = true;
                 this.ChangeSaveEnabled(true);
             }
@@ -351,11 +354,11 @@ namespace Memon
 
                 if (DialogResult.OK == this.folderBrowserDialog.ShowDialog())
                 {
-                    if (listView.Focused)
+                    if (ActiveControl == listView)
                     {
                         this.ExportMemo(this.folderBrowserDialog.SelectedPath);
                     }
-                    else if (treeView.Focused)
+                    else if (ActiveControl == treeView)
                     {
                         this.ExportMemoFromGroup(currentGroupNode, this.folderBrowserDialog.SelectedPath);
                     }
@@ -376,7 +379,7 @@ namespace Memon
                 if (CheckDuplicateExportedMemo(folderPath, node.Text + ".txt"))
                 {
                     XmlNode memoNode = GetXmlMemoNodeFromListViewItem(node);
-                    WriteMemo(memoNode, folderPath + "\\" + node.Text + ".txt", "SHIFT-JIS");
+                    WriteMemo(memoNode, folderPath + Constant.FILE_PATH_SEPARATOR + node.Text + ".txt", "SHIFT-JIS");
                 }
             }
         }
@@ -400,7 +403,7 @@ namespace Memon
             }
 
             // グループ名のフォルダを作成
-            string targetPath = folderPath + "\\" + groupName;
+            string targetPath = folderPath + Constant.FILE_PATH_SEPARATOR + groupName;
             Directory.CreateDirectory(targetPath);
 
             // グループ単位でメモをエクスポート
@@ -412,7 +415,7 @@ namespace Memon
 
                     if (CheckDuplicateExportedMemo(targetPath, memoName + ".txt"))
                     {
-                        WriteMemo(node, targetPath + "\\" + memoName + ".txt", "SHIFT-JIS");
+                        WriteMemo(node, targetPath + Constant.FILE_PATH_SEPARATOR + memoName + ".txt", "SHIFT-JIS");
                     }
                 }
             }
@@ -435,7 +438,7 @@ namespace Memon
         /// <returns>true:エクスポート後、指定したフォルダに同名メモは存在しない</returns>
         private bool CheckDuplicateExportedMemo(string dirPath, string memoName)
         {
-            if (File.Exists(dirPath + "\\" + memoName))
+            if (File.Exists(dirPath + Constant.FILE_PATH_SEPARATOR + memoName))
             {
                 DialogResult ret = MessageBoxEx.Show(
                     this,

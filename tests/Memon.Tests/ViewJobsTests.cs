@@ -53,10 +53,12 @@ namespace Memon.Tests
 			Application.DoEvents();
 		}
 
+		// 新しいメモを作り、名前の編集を終える（Mono では、名前の編集中のリストから最初の Focus が戻される）
 		private void NewMemo()
 		{
 			Handle("toolStripMenuItemCreateNewMemo");
 			form.listView.LabelEdit = false;
+			form.treeView.Focus();
 		}
 
 		private static void Click(Form f, string button)
@@ -106,6 +108,61 @@ namespace Memon.Tests
 			answerer.Seen.Clear();
 			Find("apple", true);
 			Assert.Contains("検索終了", string.Join("|", answerer.Seen));
+		}
+
+
+		private string[] ListedMemos()
+		{
+			return form.listView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
+		}
+
+		[Fact]
+		public void ImportFolderAndFileThenExportGroup()
+		{
+			string src = Path.Combine(folder, "folder");
+			Directory.CreateDirectory(src);
+			File.WriteAllText(Path.Combine(src, "a.txt"), "alpha");
+			File.WriteAllText(Path.Combine(src, "b.txt"), "beta");
+			FolderBrowserDialog browser = (FolderBrowserDialog)DialogAnswerer.Field(form, "folderBrowserDialog");
+			((OpenFileDialog)DialogAnswerer.Field(form, "importFileDialog")).InitialDirectory = src;
+			bool importFolder = true;
+			answer = f =>
+			{
+				if (f is ImportFileForm)
+				{
+					((RadioButton)DialogAnswerer.Field(f, "radioButtonImportFolder")).Checked = importFolder;
+					Click(f, "buttonOK");
+				}
+				else if (f.Text == "テキストファイルを選択")
+				{
+					f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = "a.txt";
+					f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+				}
+				else if (f.Text == "Browse For Folder") f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+				else f.Close();
+			};
+			Editor.Text = "open memo";
+			browser.SelectedPath = src;
+			form.treeView.Focus();
+			Handle("toolStripMenuItemImportText");
+			importFolder = false;
+			Handle("toolStripMenuItemImportText");
+			Assert.Equal(new[] { "a", Constant.NEW_MEMO + "1" }, ListedMemos());
+			form.listView.Items.Cast<ListViewItem>().First(i => i.Text == Constant.NEW_MEMO + "1").Selected = true;
+			Application.DoEvents();
+			Assert.Equal("open memo", Editor.Text.TrimEnd());
+
+			TreeNode group = form.treeView.Nodes[0].Nodes[0];
+			Assert.Equal("folder", group.Text);
+			form.treeView.SelectedNode = group;
+			Application.DoEvents();
+			Assert.Equal(new[] { "a", "b" }, ListedMemos());
+			string dest = Path.Combine(folder, "out");
+			Directory.CreateDirectory(dest);
+			browser.SelectedPath = dest;
+			form.treeView.Focus();
+			Handle("toolStripMenuItemExportText");
+			Assert.Equal("beta", File.ReadAllText(Path.Combine(dest, "folder", "b.txt")).TrimEnd());
 		}
 	}
 }

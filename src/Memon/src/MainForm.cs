@@ -1227,7 +1227,7 @@ namespace Memon
 
             if (DialogResult.OK == folderBrowserDialog.ShowDialog())
             {
-                if (treeView.Focused)
+                if (ActiveControl == treeView)
                 {
                     ImportMemo(folderBrowserDialog.SelectedPath, folderBrowserDialog.SelectedPath);
 
