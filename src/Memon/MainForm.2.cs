@@ -630,7 +630,7 @@ namespace Memon
 
 		public string GetCurrentZoom()
 		{
-			return ((float)RoundOff(richTextBox.ZoomFactor,1)*100f).ToString()+"%";
+			return ((float)RoundOff(richTextBox.ZoomFactor,2)*100f).ToString()+"%";
 		}
 	
 

@@ -164,5 +164,41 @@ namespace Memon.Tests
 			Handle("toolStripMenuItemExportText");
 			Assert.Equal("beta", File.ReadAllText(Path.Combine(dest, "folder", "b.txt")).TrimEnd());
 		}
+
+		[Fact]
+		public void ZoomInOutBoxAndSetupForm()
+		{
+			ToolStripComboBox box = (ToolStripComboBox)DialogAnswerer.Field(form, "toolStripComboBoxZoomSetup");
+			Handle("toolStripMenuItemZoomIn");
+			Assert.Equal(1.1f, Editor.ZoomFactor, 3);
+			Assert.Equal("110%", box.Text);
+			Handle("toolStripMenuItemZoomOut");
+			Handle("toolStripMenuItemZoomOut");
+			Assert.Equal(0.9f, Editor.ZoomFactor, 3);
+			Assert.Equal("90%", box.Text);
+
+			box.SelectedItem = "200%";
+			Assert.Equal(2f, Editor.ZoomFactor, 3);
+
+			answer = f =>
+			{
+				if (f is ZoomSetUpForm)
+				{
+					((ComboBox)DialogAnswerer.Field(f, "comboBoxZoom")).Text = "75%";
+					Click(f, "buttonOK");
+				}
+				else f.Close();
+			};
+			Handle("toolStripMenuItemZoomSetup");
+			Assert.Equal(0.75f, Editor.ZoomFactor, 3);
+			Assert.Equal("75%", box.Text);
+
+			box.Text = "600%";
+			answerer.Seen.Clear();
+			DialogAnswerer.Call(form, "toolStripComboBoxZoomSetup_KeyDown", box, new KeyEventArgs(Keys.Enter));
+			Assert.Single(answerer.Seen);
+			Assert.Equal(0.75f, Editor.ZoomFactor, 3);
+			Assert.Equal("75%", box.Text);
+		}
 	}
 }
