@@ -46,7 +46,7 @@ namespace Memon {
         private bool isTreeViewDraggingOver;
         private TreeNode currentTreeNode = null;
         private EditMode editMode = EditMode.EDIT_MODE_NONE;
-        private String selectedMemoPath = "";
+        private String selectedMemoPath = null;
         private bool isBackForwardItemSelected = false;
         private string fileVersion = null;
         private Size formSize;

@@ -200,5 +200,42 @@ namespace Memon.Tests
 			Assert.Equal(0.75f, Editor.ZoomFactor, 3);
 			Assert.Equal("75%", box.Text);
 		}
+
+		private bool Shown(string control)
+		{
+			return ((Control)DialogAnswerer.Field(form, control)).Visible;
+		}
+
+		private string Current()
+		{
+			return form.currentMemoNode.Attributes[Constant.TITLE].Value;
+		}
+
+		[Fact]
+		public void ViewTogglesAndBackForwardHistory()
+		{
+			Handle("toolStripMenuItemShowTree");
+			Assert.False(Shown("panelTreeView"));
+			Assert.False(((ToolStripMenuItem)DialogAnswerer.Field(form, "toolStripMenuItemShowTree")).Checked);
+			Handle("toolStripMenuItemShowMaxEditor");
+			Assert.False(Shown("panelListView"));
+			Assert.True(Shown("panelRichText"));
+			Handle("toolStripMenuItemShowMaxEditor");
+			Assert.True(Shown("panelTreeView") && Shown("panelListView"));
+			Handle("toolStripMenuItemShowToolBar");
+			Assert.False(Shown("toolStrip"));
+			Handle("toolStripMenuItemShowToolBar");
+			Assert.True(Shown("toolStrip"));
+
+			NewMemo();
+			NewMemo();
+			Handle("toolStripMenuItemBack");
+			Assert.Equal(Constant.NEW_MEMO + "2", Current());
+			Handle("toolStripMenuItemBack");
+			Assert.Equal(Constant.NEW_MEMO + "1", Current());
+			Assert.False(((ToolStripItem)DialogAnswerer.Field(form, "toolStripSplitButtonBack")).Enabled);
+			Handle("toolStripMenuItemForwardDummy2");
+			Assert.Equal(Constant.NEW_MEMO + "3", Current());
+		}
 	}
 }
