@@ -201,6 +201,23 @@ namespace Memon.Tests
 			Assert.Equal("75%", box.Text);
 		}
 
+		[Fact]
+		public void WebSearchAndLinkReachTheBrowser()
+		{
+			string stub = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(stub, "stubs", "browser"))) stub = Path.GetDirectoryName(stub.TrimEnd('/'));
+			string log = Path.Combine(folder, "browser.log");
+			Environment.SetEnvironmentVariable("PATH", Path.Combine(stub, "stubs", "browser") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+			Environment.SetEnvironmentVariable("MEMON_BROWSER_LOG", log);
+
+			Editor.Text = "apple pie";
+			Editor.SelectAll();
+			Handle("toolStripMenuItemGoogleSearch");
+			DialogAnswerer.Call(Editor, "OnLinkClicked", new LinkClickedEventArgs("例#http://example.com/a?b=1"));
+			for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) Thread.Sleep(100);
+			Assert.Equal(new[] { "http://example.com/a?b=1", "https://www.google.com/search?q=apple%20pie&oq=apple%20pie" }, File.ReadAllLines(log).OrderBy(l => l));
+		}
+
 		private bool Shown(string control)
 		{
 			return ((Control)DialogAnswerer.Field(form, control)).Visible;

@@ -698,7 +698,10 @@ namespace Memon
             try
             {
                 string searchWord = Uri.EscapeDataString(richTextBox.SelectedText);
-                System.Diagnostics.Process.Start("https://www.google.com/search?q=" + searchWord + "&oq=" + searchWord);
+                string url = "https://www.google.com/search?q=" + searchWord + "&oq=" + searchWord;
+                // Mono (Linux) の Process.Start(url) はブラウザを起動しないので、URL を xdg-open に渡す
+                bool isUnix = Environment.OSVersion.Platform == PlatformID.Unix;
+                System.Diagnostics.Process.Start(isUnix ? "xdg-open" : url, isUnix ? url : "");
             }
             catch(Exception ex)
             {

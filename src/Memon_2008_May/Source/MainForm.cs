@@ -682,7 +682,10 @@ namespace Memon
             try
             {
                 int linkStart = e.LinkText.LastIndexOf("#") + 1;
-                System.Diagnostics.Process.Start(e.LinkText.Substring(linkStart));
+                string url = e.LinkText.Substring(linkStart);
+                // Mono (Linux) の Process.Start(url) はブラウザを起動しないので、URL を xdg-open に渡す
+                bool isUnix = Environment.OSVersion.Platform == PlatformID.Unix;
+                System.Diagnostics.Process.Start(isUnix ? "xdg-open" : url, isUnix ? url : "");
             }
             catch (Exception ex)
             {
