@@ -61,6 +61,21 @@ namespace Memon.Tests
 			form.treeView.Focus();
 		}
 
+		private string[] ListedMemos()
+		{
+			return form.listView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
+		}
+
+		private bool Shown(string control)
+		{
+			return ((Control)DialogAnswerer.Field(form, control)).Visible;
+		}
+
+		private string Current()
+		{
+			return form.currentMemoNode.Attributes[Constant.TITLE].Value;
+		}
+
 		private static void Click(Form f, string button)
 		{
 			((Button)DialogAnswerer.Field(f, button)).PerformClick();
@@ -108,12 +123,6 @@ namespace Memon.Tests
 			answerer.Seen.Clear();
 			Find("apple", true);
 			Assert.Contains("検索終了", string.Join("|", answerer.Seen));
-		}
-
-
-		private string[] ListedMemos()
-		{
-			return form.listView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
 		}
 
 		[Fact]
@@ -216,16 +225,6 @@ namespace Memon.Tests
 			DialogAnswerer.Call(Editor, "OnLinkClicked", new LinkClickedEventArgs("例#http://example.com/a?b=1"));
 			for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) Thread.Sleep(100);
 			Assert.Equal(new[] { "http://example.com/a?b=1", "https://www.google.com/search?q=apple%20pie&oq=apple%20pie" }, File.ReadAllLines(log).OrderBy(l => l));
-		}
-
-		private bool Shown(string control)
-		{
-			return ((Control)DialogAnswerer.Field(form, control)).Visible;
-		}
-
-		private string Current()
-		{
-			return form.currentMemoNode.Attributes[Constant.TITLE].Value;
 		}
 
 		[Fact]
