@@ -65,7 +65,7 @@ namespace Memon
 			this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttonCancel.Location = new System.Drawing.Point(168, 99);
 			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(116, 20);
+			this.buttonCancel.Size = new System.Drawing.Size(116, 24);
 			this.buttonCancel.TabIndex = 6;
 			this.buttonCancel.Text = "キャンセル(&X)";
 			// 
@@ -105,7 +105,7 @@ namespace Memon
 			this.buttonSearchUpper.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttonSearchUpper.Location = new System.Drawing.Point(168, 47);
 			this.buttonSearchUpper.Name = "buttonSearchUpper";
-			this.buttonSearchUpper.Size = new System.Drawing.Size(116, 20);
+			this.buttonSearchUpper.Size = new System.Drawing.Size(116, 24);
 			this.buttonSearchUpper.TabIndex = 4;
 			this.buttonSearchUpper.Text = "上検索(&U)";
 			// 
@@ -136,7 +136,7 @@ namespace Memon
 			this.buttonSearchLower.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttonSearchLower.Location = new System.Drawing.Point(168, 73);
 			this.buttonSearchLower.Name = "buttonSearchLower";
-			this.buttonSearchLower.Size = new System.Drawing.Size(116, 20);
+			this.buttonSearchLower.Size = new System.Drawing.Size(116, 24);
 			this.buttonSearchLower.TabIndex = 5;
 			this.buttonSearchLower.Text = "下検索(&L)";
 			this.buttonSearchLower.Click += new System.EventHandler(this.buttonSearchLower_Click);
