@@ -53,6 +53,15 @@ namespace Memon.Tests
 			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
+		/// <summary>
+		/// Runs MainForm's handler for the menu / tool bar item named item, as a click on it does.
+		/// </summary>
+		public static void Handle(Form form, string item, string handler = "ToolStripHandler")
+		{
+			Call(form, handler, Field(form, item), EventArgs.Empty);
+			Application.DoEvents();
+		}
+
 		public static object Call(object o, string name, params object[] args)
 		{
 			foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))

@@ -19,12 +19,6 @@ namespace Memon.Tests
 			return (T)DialogAnswerer.Field(form, name);
 		}
 
-		private static void Handle(MainForm form, string handler, string item)
-		{
-			DialogAnswerer.Call(form, handler, DialogAnswerer.Field(form, item), EventArgs.Empty);
-			Application.DoEvents();
-		}
-
 		/// <summary>
 		/// Mono のファイル選択ダイアログに path を入れて開くを押します (押すのはダイアログのメッセージループから)。
 		/// </summary>
@@ -57,9 +51,9 @@ namespace Memon.Tests
 			{
 				form.Show();
 				Application.DoEvents();
-				Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewMemoFile");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
 			}
-			Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewMemo");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 			form.listView.LabelEdit = false;
 			box = Path.Combine(folder, "box");
 			return form;
@@ -77,10 +71,10 @@ namespace Memon.Tests
 
 			editor.Select(0, 5);
 			F<ToolStripButton>(form, "toolStripEditButtonBold").Checked = true;
-			Handle(form, "ToolStripEditHandler", "toolStripEditButtonBold");
+			DialogAnswerer.Handle(form, "toolStripEditButtonBold", "ToolStripEditHandler");
 			using (new DialogAnswerer(form, f => { F<ColorDialog>(form, "colorDialog").Color = Color.Red; f.DialogResult = DialogResult.OK; }))
 			{
-				Handle(form, "ToolStripEditHandler", "toolStripEditButtonFontColor");
+				DialogAnswerer.Handle(form, "toolStripEditButtonFontColor", "ToolStripEditHandler");
 			}
 			editor.Select(6, 4);
 			fontName.Text = serif;
@@ -97,7 +91,7 @@ namespace Memon.Tests
 			Assert.Equal(serif, fontName.Text);
 			Assert.Equal(rtf, editor.Rtf);
 
-			Handle(form, "ToolStripHandler", "toolStripMenuItemSave");
+			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
 			string memoFile = Path.Combine(box, "box.memon");
 			form.Close();
 
@@ -139,7 +133,7 @@ namespace Memon.Tests
 				((Button)DialogAnswerer.Field(setUp, "buttonOK")).PerformClick();
 			}))
 			{
-				Handle(form, "ToolStripHandler", "toolStripMenuItemSetup");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSetup");
 			}
 			Assert.Equal("1", memoCount);
 			Assert.Equal(back.ToArgb(), form.treeView.BackColor.ToArgb());
@@ -165,9 +159,9 @@ namespace Memon.Tests
 		{
 			string box;
 			MainForm form = OpenFreshMemo(out box);
-			Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewGroup");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewGroup");
 			form.treeView.LabelEdit = false;
-			Handle(form, "ToolStripHandler", "toolStripMenuItemCreateNewMemo");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 			form.listView.LabelEdit = false;
 			string png = Path.Combine(box, "..", "icon.png");
 			using (Bitmap icon = new Bitmap(16, 16))
@@ -191,12 +185,12 @@ namespace Memon.Tests
 				form.Activate();
 				form.listView.Focus();
 				form.listView.Items[0].Selected = true;
-				Handle(form, "ToolStripHandler", "toolStripMenuItemIconStandard");
+				DialogAnswerer.Handle(form, "toolStripMenuItemIconStandard");
 				form.treeView.Focus();
-				Handle(form, "ToolStripHandler", "toolStripMenuItemIconCustom");
+				DialogAnswerer.Handle(form, "toolStripMenuItemIconCustom");
 			}
-			Handle(form, "ToolStripHandler", "toolStripMenuItemSave");
-			Handle(form, "ToolStripHandler", "toolStripMenuItemClose");
+			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+			DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 
 			DialogAnswerer.Call(form, "Open", Path.Combine(box, "box.memon"));
 			ImageList groupIcons = F<ImageList>(form, "imageListGroup");
@@ -229,9 +223,9 @@ namespace Memon.Tests
 			{
 				form.Show();
 				Application.DoEvents();
-				Handle(form, "ToolStripHandler", "toolStripMenuItemAbout");
-				Handle(form, "ToolStripHandler", "toolStripButtonAbout");
-				Handle(form, "ToolStripHandler", "toolStripMenuItemHelp");
+				DialogAnswerer.Handle(form, "toolStripMenuItemAbout");
+				DialogAnswerer.Handle(form, "toolStripButtonAbout");
+				DialogAnswerer.Handle(form, "toolStripMenuItemHelp");
 			}
 			string version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(MainForm).Assembly.Location).ProductVersion;
 			string expected = Constant.MEMON + " について|" + Constant.MEMON + "|バージョン " + version + "|True";
@@ -246,12 +240,12 @@ namespace Memon.Tests
 			string box;
 			MainForm form = OpenFreshMemo(out box);
 			F<ToolStripButton>(form, "toolStripEditButtonSticky").Checked = true;
-			Handle(form, "ToolStripEditHandler", "toolStripEditButtonSticky");
+			DialogAnswerer.Handle(form, "toolStripEditButtonSticky", "ToolStripEditHandler");
 			Form sticky = (Form)StickyManager.GetStickyList()[0];
 
-			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarHideSticky");
+			DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarHideSticky", "ToolStripContextHandler");
 			Assert.False(sticky.Visible);
-			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarShowSticky");
+			DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarShowSticky", "ToolStripContextHandler");
 			Assert.True(sticky.Visible);
 			Assert.True(F<ToolStripMenuItem>(form, "toolStripMenuItemShowSticky").Checked);
 
@@ -261,14 +255,14 @@ namespace Memon.Tests
 			DialogAnswerer.Call(form, "notifyIcon_MouseClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 			Assert.True(form.Visible);
 			form.Hide();
-			Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarShow");
+			DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarShow", "ToolStripContextHandler");
 			Assert.True(form.Visible);
 
 			// 終了は変更を保存してから閉じる (手動保存の設定では保存するかを確かめる)
 			F<RichTextEx>(form, "richTextBox").Text = "saved on exit";
 			using (new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
 			{
-				Handle(form, "ToolStripContextHandler", "toolStripContextMenuItemTaskbarExit");
+				DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarExit", "ToolStripContextHandler");
 			}
 			Assert.True(form.IsDisposed);
 			RichTextBox saved = new RichTextBox();

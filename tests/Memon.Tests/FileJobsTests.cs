@@ -24,12 +24,6 @@ namespace Memon.Tests
 			return folder;
 		}
 
-		private static void Handle(MainForm form, string item)
-		{
-			DialogAnswerer.Call(form, "ToolStripHandler", DialogAnswerer.Field(form, item), EventArgs.Empty);
-			Application.DoEvents();
-		}
-
 		// 試用期間内として起動する (他のテストが残した起動日に左右されない)
 		private static void Start(MainForm form)
 		{
@@ -115,24 +109,24 @@ namespace Memon.Tests
 				{
 					Start(form);
 					// 変更したまま別のファイル (旧形式) を開く
-					Handle(form, "toolStripMenuItemCreateNewMemoFile");
-					Handle(form, "toolStripMenuItemCreateNewGroup");
+					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
+					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewGroup");
 					form.treeView.LabelEdit = false;
 					((OpenFileDialog)DialogAnswerer.Field(form, "openFileDialog")).FileName = xml;
-					Handle(form, "toolStripMenuItemOpen");
+					DialogAnswerer.Handle(form, "toolStripMenuItemOpen");
 					Assert.Contains(Constant.NEW_GROUP + "1", File.ReadAllText(Path.Combine(folder, "box", "box.memon")));
 					string memon = Path.Combine(folder, "old", "old.memon");
 					Assert.EndsWith(" - " + memon, form.Text);
 					Assert.Equal("old text", FirstMemoText(form));
 
-					Handle(form, "toolStripMenuItemSetup");
-					Handle(form, "toolStripMenuItemSave");
-					Handle(form, "toolStripMenuItemClose");
+					DialogAnswerer.Handle(form, "toolStripMenuItemSetup");
+					DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+					DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 					string memoFile = Directory.GetFiles(Path.Combine(folder, "old"), "*.memo")[0];
 					Assert.DoesNotContain("old text", File.ReadAllText(memoFile));
 
 					// 最近使ったファイルから開き直す: パスワードを 1 回間違えた後、正しいパスワードで開ける
-					Handle(form, "toolStripMenuItemDummy1");
+					DialogAnswerer.Handle(form, "toolStripMenuItemDummy1");
 					Assert.Equal(2, passwordTries);
 					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
 					Assert.Equal("old text", FirstMemoText(form));
@@ -160,8 +154,8 @@ namespace Memon.Tests
 				using (DialogAnswerer answerer = new DialogAnswerer(form, f => Answer(f, folder)))
 				{
 					Start(form);
-					Handle(form, "toolStripMenuItemCreateNewMemoFile");
-					Handle(form, "toolStripMenuItemCreateNewMemo");
+					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
+					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 					form.listView.LabelEdit = false;
 					editor.Text = "first text";
 
@@ -169,7 +163,7 @@ namespace Memon.Tests
 					Directory.CreateDirectory(backups);
 					string copy = Path.Combine(folder, "box", "copy.memon");
 					((SaveFileDialog)DialogAnswerer.Field(form, "saveFileDialog")).FileName = copy;
-					Handle(form, "toolStripMenuItemSaveAs");
+					DialogAnswerer.Handle(form, "toolStripMenuItemSaveAs");
 					Assert.True(File.Exists(copy));
 					Assert.EndsWith(" - " + copy, form.Text);
 					string backup = Assert.Single(Directory.GetDirectories(backups));
@@ -188,7 +182,7 @@ namespace Memon.Tests
 					// 手動保存の設定では、閉じる時に保存を確かめる (はい → 保存)
 					form.config.Append(Constant.SETUP_MANUALSAVE, "True");
 					editor.Text = "third text";
-					Handle(form, "toolStripMenuItemClose");
+					DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 					Assert.Contains("MessageBoxForm:メモファイル保存の確認", answerer.Seen);
 					Assert.Contains("third text", File.ReadAllText(memo));
 					form.Close();
@@ -206,12 +200,12 @@ namespace Memon.Tests
 				using (new DialogAnswerer(first, f => Answer(f, folder)))
 				{
 					Start(first);
-					Handle(first, "toolStripMenuItemCreateNewMemoFile");
+					DialogAnswerer.Handle(first, "toolStripMenuItemCreateNewMemoFile");
 					first.config.Append(Constant.SETUP_OPENMEMOFILEUSEDMOSTRECENTLY, "True");
 					first.Bounds = new Rectangle(30, 40, 700, 500);
 					((Panel)DialogAnswerer.Field(first, "panelTreeView")).Width = 123;
 					first.listView.Columns[0].Width = 77;
-					Handle(first, "toolStripMenuItemShowList");
+					DialogAnswerer.Handle(first, "toolStripMenuItemShowList");
 					first.Close();
 				}
 

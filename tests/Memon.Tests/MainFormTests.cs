@@ -8,12 +8,6 @@ namespace Memon.Tests
 {
 	public class MainFormTests
 	{
-		private static void Handle(MainForm form, string item)
-		{
-			DialogAnswerer.Call(form, "ToolStripHandler", DialogAnswerer.Field(form, item), EventArgs.Empty);
-			Application.DoEvents();
-		}
-
 		[Fact]
 		public void MemoFileWithGroupAndMemoIsSavedAndReopened()
 		{
@@ -33,16 +27,16 @@ namespace Memon.Tests
 			{
 				form.Show();
 				Application.DoEvents();
-				Handle(form, "toolStripMenuItemCreateNewMemoFile");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
 				string memoFile = Path.Combine(folder, "box", "box.memon");
 				Assert.True(File.Exists(memoFile));
 
-				Handle(form, "toolStripMenuItemCreateNewGroup");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewGroup");
 				form.treeView.LabelEdit = false;
-				Handle(form, "toolStripMenuItemCreateNewMemo");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 				form.listView.LabelEdit = false;
-				Handle(form, "toolStripMenuItemSave");
-				Handle(form, "toolStripMenuItemClose");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+				DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 				Assert.Empty(form.treeView.Nodes);
 
 				DialogAnswerer.Call(form, "Open", memoFile);

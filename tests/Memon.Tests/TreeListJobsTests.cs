@@ -10,12 +10,6 @@ namespace Memon.Tests
 {
 	public class TreeListJobsTests
 	{
-		private static void Handle(MainForm form, string item)
-		{
-			DialogAnswerer.Call(form, "ToolStripHandler", DialogAnswerer.Field(form, item), EventArgs.Empty);
-			Application.DoEvents();
-		}
-
 		private static object Call(MainForm form, string name, params object[] args)
 		{
 			object result = DialogAnswerer.Call(form, name, args);
@@ -53,7 +47,7 @@ namespace Memon.Tests
 		private static void NewGroup(MainForm form, TreeNode parent, string title)
 		{
 			form.treeView.SelectedNode = parent;
-			Handle(form, "toolStripMenuItemCreateNewGroup");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewGroup");
 			TreeNode node = form.treeView.SelectedNode;
 			node.EndEdit(true);
 			Assert.True(RenameGroup(form, node, title));
@@ -61,7 +55,7 @@ namespace Memon.Tests
 
 		private static void NewMemo(MainForm form, string title)
 		{
-			Handle(form, "toolStripMenuItemCreateNewMemo");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 			ListViewItem item = form.listView.SelectedItems[0];
 			form.listView.LabelEdit = false;
 			LabelEditEventArgs e = new LabelEditEventArgs(item.Index, title);
@@ -117,14 +111,14 @@ namespace Memon.Tests
 
 				// 展開状態はファイルに残る
 				root.Nodes[0].Collapse();
-				Handle(form, "toolStripMenuItemSave");
-				Handle(form, "toolStripMenuItemClose");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+				DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 				Call(form, "Open", memoFile);
 				root = form.treeView.Nodes[0];
 				Assert.False(root.Nodes[0].IsExpanded);
 				root.Nodes[0].Expand();
-				Handle(form, "toolStripMenuItemSave");
-				Handle(form, "toolStripMenuItemClose");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+				DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 				Call(form, "Open", memoFile);
 				root = form.treeView.Nodes[0];
 				Assert.True(root.Nodes[0].IsExpanded);
@@ -132,7 +126,7 @@ namespace Memon.Tests
 				// 削除は確認の後 (Yes)
 				form.treeView.SelectedNode = root.Nodes[0];
 				form.treeView.Focus();
-				Handle(form, "toolStripMenuItemDelete");
+				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
 				Assert.Null(Xml(form, "/*/group[@title='A']"));
 				Assert.Single(root.Nodes);
 				Assert.Equal("B", root.Nodes[0].Text);
@@ -157,13 +151,13 @@ namespace Memon.Tests
 				editor.SelectedText = "hello memo";
 				Application.DoEvents();
 				Assert.True(((ToolStripMenuItem)DialogAnswerer.Field(form, "toolStripMenuItemSave")).Enabled);
-				Handle(form, "toolStripMenuItemSave");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSave");
 				string memoPath = Path.Combine(Path.GetDirectoryName(memoFile), memo.InnerText);
 				Assert.Contains("hello memo", File.ReadAllText(memoPath));
 
 				// 削除は確認の後 (Yes)
 				form.listView.Focus();
-				Handle(form, "toolStripMenuItemDelete");
+				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
 				Assert.Empty(form.listView.Items);
 				Assert.Null(Xml(form, "/*/memo"));
 				form.Close();
@@ -185,16 +179,16 @@ namespace Memon.Tests
 
 				// 同じグループへのコピーは「 - コピー」の名前
 				form.listView.Focus();
-				Handle(form, "toolStripMenuItemCopy");
-				Handle(form, "toolStripMenuItemPaste");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
 				Assert.NotNull(Xml(form, "/*/group[@title='A']/memo[@title='M - コピー']"));
 
 				// すべて選択、切り取り、別のグループに貼り付けで移動
-				Handle(form, "toolStripMenuItemSelectAll");
-				Handle(form, "toolStripMenuItemCut");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSelectAll");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCut");
 				form.treeView.SelectedNode = root.Nodes[1];
 				form.listView.Focus();
-				Handle(form, "toolStripMenuItemPaste");
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
 				Assert.Equal(2, Doc(form).SelectNodes("/*/group[@title='B']/memo").Count);
 				Assert.Null(Xml(form, "/*/group[@title='A']/memo"));
 
@@ -207,9 +201,9 @@ namespace Memon.Tests
 				// グループ A を同じ親へコピー
 				form.treeView.SelectedNode = root.Nodes[0];
 				form.treeView.Focus();
-				Handle(form, "toolStripMenuItemCopy");
+				DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
 				form.treeView.SelectedNode = root;
-				Handle(form, "toolStripMenuItemPaste");
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
 				Assert.NotNull(Xml(form, "/*/group[@title='A - コピー']/memo[@title='M']"));
 
 				// グループ B をグループ A へドラッグ
@@ -251,12 +245,12 @@ namespace Memon.Tests
 
 				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "a";
 				Application.DoEvents();
-				Handle(form, "toolStripMenuItemImportance3");
+				DialogAnswerer.Handle(form, "toolStripMenuItemImportance3");
 				Assert.Equal("★★★", Xml(form, "/*/memo[@title='a']").Attributes["importance"].Value);
 				Assert.Equal("★★★", form.listView.Items[GetIndex(form, "a")].SubItems[3].Text);
 				Assert.Equal(Color.Red, form.listView.Items[GetIndex(form, "a")].ForeColor);
 
-				Handle(form, "toolStripMenuItemTag");
+				DialogAnswerer.Handle(form, "toolStripMenuItemTag");
 				Assert.Equal("work", Xml(form, "/*/memo[@title='a']").Attributes["tag"].Value);
 				Assert.Equal("work", form.listView.Items[GetIndex(form, "a")].SubItems[4].Text);
 				form.Close();

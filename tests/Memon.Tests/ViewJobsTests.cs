@@ -31,7 +31,7 @@ namespace Memon.Tests
 				((TextBox)DialogAnswerer.Field(f, "textBoxMemoBoxPath")).Text = folder;
 				f.DialogResult = DialogResult.OK;
 			};
-			Handle("toolStripMenuItemCreateNewMemoFile");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
 			answer = null;
 			NewMemo();
 		}
@@ -47,16 +47,10 @@ namespace Memon.Tests
 			get { return (RichTextBox)DialogAnswerer.Field(form, "richTextBox"); }
 		}
 
-		private void Handle(string item)
-		{
-			DialogAnswerer.Call(form, "ToolStripHandler", DialogAnswerer.Field(form, item), EventArgs.Empty);
-			Application.DoEvents();
-		}
-
 		// 新しいメモを作り、名前の編集を終える（Mono では、名前の編集中のリストから最初の Focus が戻される）
 		private void NewMemo()
 		{
-			Handle("toolStripMenuItemCreateNewMemo");
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 			form.listView.LabelEdit = false;
 			form.treeView.Focus();
 		}
@@ -97,7 +91,7 @@ namespace Memon.Tests
 				}
 				else f.Close();
 			};
-			Handle("toolStripMenuItemSearch");
+			DialogAnswerer.Handle(form, "toolStripMenuItemSearch");
 			answer = null;
 			return Tuple.Create(Editor.SelectionStart, Editor.SelectionLength);
 		}
@@ -153,9 +147,9 @@ namespace Memon.Tests
 			Editor.Text = "open memo";
 			browser.SelectedPath = src;
 			form.treeView.Focus();
-			Handle("toolStripMenuItemImportText");
+			DialogAnswerer.Handle(form, "toolStripMenuItemImportText");
 			importFolder = false;
-			Handle("toolStripMenuItemImportText");
+			DialogAnswerer.Handle(form, "toolStripMenuItemImportText");
 			Assert.Equal(new[] { "a", Constant.NEW_MEMO + "1" }, ListedMemos());
 			form.listView.Items.Cast<ListViewItem>().First(i => i.Text == Constant.NEW_MEMO + "1").Selected = true;
 			Application.DoEvents();
@@ -170,7 +164,7 @@ namespace Memon.Tests
 			Directory.CreateDirectory(dest);
 			browser.SelectedPath = dest;
 			form.treeView.Focus();
-			Handle("toolStripMenuItemExportText");
+			DialogAnswerer.Handle(form, "toolStripMenuItemExportText");
 			Assert.Equal("beta", File.ReadAllText(Path.Combine(dest, "folder", "b.txt")).TrimEnd());
 		}
 
@@ -178,11 +172,11 @@ namespace Memon.Tests
 		public void ZoomInOutBoxAndSetupForm()
 		{
 			ToolStripComboBox box = (ToolStripComboBox)DialogAnswerer.Field(form, "toolStripComboBoxZoomSetup");
-			Handle("toolStripMenuItemZoomIn");
+			DialogAnswerer.Handle(form, "toolStripMenuItemZoomIn");
 			Assert.Equal(1.1f, Editor.ZoomFactor, 3);
 			Assert.Equal("110%", box.Text);
-			Handle("toolStripMenuItemZoomOut");
-			Handle("toolStripMenuItemZoomOut");
+			DialogAnswerer.Handle(form, "toolStripMenuItemZoomOut");
+			DialogAnswerer.Handle(form, "toolStripMenuItemZoomOut");
 			Assert.Equal(0.9f, Editor.ZoomFactor, 3);
 			Assert.Equal("90%", box.Text);
 
@@ -198,7 +192,7 @@ namespace Memon.Tests
 				}
 				else f.Close();
 			};
-			Handle("toolStripMenuItemZoomSetup");
+			DialogAnswerer.Handle(form, "toolStripMenuItemZoomSetup");
 			Assert.Equal(0.75f, Editor.ZoomFactor, 3);
 			Assert.Equal("75%", box.Text);
 
@@ -221,7 +215,7 @@ namespace Memon.Tests
 
 			Editor.Text = "apple pie";
 			Editor.SelectAll();
-			Handle("toolStripMenuItemGoogleSearch");
+			DialogAnswerer.Handle(form, "toolStripMenuItemGoogleSearch");
 			DialogAnswerer.Call(Editor, "OnLinkClicked", new LinkClickedEventArgs("例#http://example.com/a?b=1"));
 			for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) Thread.Sleep(100);
 			Assert.Equal(new[] { "http://example.com/a?b=1", "https://www.google.com/search?q=apple%20pie&oq=apple%20pie" }, File.ReadAllLines(log).OrderBy(l => l));
@@ -230,27 +224,27 @@ namespace Memon.Tests
 		[Fact]
 		public void ViewTogglesAndBackForwardHistory()
 		{
-			Handle("toolStripMenuItemShowTree");
+			DialogAnswerer.Handle(form, "toolStripMenuItemShowTree");
 			Assert.False(Shown("panelTreeView"));
 			Assert.False(((ToolStripMenuItem)DialogAnswerer.Field(form, "toolStripMenuItemShowTree")).Checked);
-			Handle("toolStripMenuItemShowMaxEditor");
+			DialogAnswerer.Handle(form, "toolStripMenuItemShowMaxEditor");
 			Assert.False(Shown("panelListView"));
 			Assert.True(Shown("panelRichText"));
-			Handle("toolStripMenuItemShowMaxEditor");
+			DialogAnswerer.Handle(form, "toolStripMenuItemShowMaxEditor");
 			Assert.True(Shown("panelTreeView") && Shown("panelListView"));
-			Handle("toolStripMenuItemShowToolBar");
+			DialogAnswerer.Handle(form, "toolStripMenuItemShowToolBar");
 			Assert.False(Shown("toolStrip"));
-			Handle("toolStripMenuItemShowToolBar");
+			DialogAnswerer.Handle(form, "toolStripMenuItemShowToolBar");
 			Assert.True(Shown("toolStrip"));
 
 			NewMemo();
 			NewMemo();
-			Handle("toolStripMenuItemBack");
+			DialogAnswerer.Handle(form, "toolStripMenuItemBack");
 			Assert.Equal(Constant.NEW_MEMO + "2", Current());
-			Handle("toolStripMenuItemBack");
+			DialogAnswerer.Handle(form, "toolStripMenuItemBack");
 			Assert.Equal(Constant.NEW_MEMO + "1", Current());
 			Assert.False(((ToolStripItem)DialogAnswerer.Field(form, "toolStripSplitButtonBack")).Enabled);
-			Handle("toolStripMenuItemForwardDummy2");
+			DialogAnswerer.Handle(form, "toolStripMenuItemForwardDummy2");
 			Assert.Equal(Constant.NEW_MEMO + "3", Current());
 		}
 	}
