@@ -41,6 +41,10 @@ namespace Memon
         /// </summary>
         private int printCopiedCount = 1;
         /// <summary>
+        /// ページの区切りを数える描画面です（プレビューと印刷で同じ区切りにするため）。
+        /// </summary>
+        private Graphics measureGraphics = Graphics.FromImage(new Bitmap(1, 1));
+        /// <summary>
         /// テキストボックスのフォントです。
         /// </summary>
         private Font richTextBoxFont;
@@ -134,6 +138,7 @@ namespace Memon
             printCurrentPageNumber = 1;
             printCopiedCount = 1;
             this.config = config;
+            measureGraphics.PageUnit = GraphicsUnit.Point;
         }
         
         /// <summary>
@@ -724,9 +729,9 @@ namespace Memon
             e.Graphics.DrawRectangle(new Pen(Color.Gray), previewDrawArea.X, 
                 previewDrawArea.Y, previewDrawArea.Width, previewDrawArea.Height);
 
-            // ---印刷する総ページ数の取得---
-            totalPageNumber = getTotalPageNumber(e.Graphics, previewDrawArea,
-                                                 previewshrinkPercent);
+            // ---印刷する総ページ数の取得（印刷と同じ大きさで数える）---
+            RectangleF pageDrawArea = GetDrawArea();
+            totalPageNumber = getTotalPageNumber(measureGraphics, pageDrawArea, 1);
             // ---総ページ数をラベルに表示する---
             labelTotalPageNumber.Text = "/ " + totalPageNumber;
             // ---現在のページ番号が総ページ数を越えていないこと---
@@ -738,7 +743,9 @@ namespace Memon
 
             // ---メモの本文を表示する---
             now = System.DateTime.Now.ToString();
-            DrawText(e.Graphics, previewDrawArea, previewshrinkPercent,
+            e.Graphics.TranslateTransform(previewDrawArea.X, previewDrawArea.Y);
+            e.Graphics.ScaleTransform(previewshrinkPercent, previewshrinkPercent);
+            DrawText(e.Graphics, new RectangleF(PointF.Empty, pageDrawArea.Size), 1,
                      previewCurrentPageNumber);
         }
 
@@ -853,11 +860,11 @@ namespace Memon
                     return;
                 }
 
-                g.MeasureString(notPrintText, printFont, drawSize, stringFormat,
+                measureGraphics.MeasureString(notPrintText, printFont, drawSize, stringFormat,
                                 out linesFilled, out lineFilled);
             }
 
-            g.DrawString(notPrintText, printFont, printBrush, drawArea, stringFormat);
+            g.DrawString(notPrintText.Substring(0, linesFilled), printFont, printBrush, drawArea, stringFormat);
         }
 
         /// <summary>
@@ -1186,39 +1193,10 @@ namespace Memon
         private void printDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             // ---印刷文を印刷する。---
-            PageSettings pageSettings = printDocument.DefaultPageSettings;
-
             e.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF drawArea = GetDrawArea();
 
-            // ---用紙サイズをポイントに単位変換---
-            float paperWidth = ConvertInchToPoint(pageSettings.PaperSize.Width);
-            float paperHeight = ConvertInchToPoint(pageSettings.PaperSize.Height);
-
-            // ---用紙の向き（横）にチェック
-            if (pageSettings.Landscape)
-            {
-                paperWidth = ConvertInchToPoint(pageSettings.PaperSize.Height);
-                paperHeight = ConvertInchToPoint(pageSettings.PaperSize.Width);
-            }
-
-            // ---マージンをポイントに変換---
-            float marginLeft = ConvertInchToPoint(pageSettings.Margins.Left);
-            float marginTop = ConvertInchToPoint(pageSettings.Margins.Top);
-            float marginRight = ConvertInchToPoint(pageSettings.Margins.Right);
-            float marginBottom = ConvertInchToPoint(pageSettings.Margins.Bottom);
-
-            RectangleF drawArea = new RectangleF();
-            drawArea.X = marginLeft;
-            drawArea.Y = marginTop;
-
-            // ---プリンタでハードマージンを設定できない場合は使用用紙内に印刷を収める---
-            float hardMarginX = ConvertInchToPoint(pageSettings.HardMarginX);
-            float hardMarginY = ConvertInchToPoint(pageSettings.HardMarginY);
-            drawArea.Width = paperWidth - (hardMarginX * 2 + marginLeft + marginRight);
-            drawArea.Height = paperHeight - (hardMarginY * 2 + marginTop + marginBottom);
-
-            // ---総ページ数はプレビューではなく印刷する描画で数える---
-            totalPageNumber = getTotalPageNumber(e.Graphics, drawArea, 1);
+            totalPageNumber = getTotalPageNumber(measureGraphics, drawArea, 1);
             DrawText(e.Graphics, drawArea, 1, printCurrentPageNumber);
 
             // ---印刷部数が指示されたページ数に達していないこと（先にチェックしない場合、指定されたページを印刷せずに終わる）。---
@@ -1254,6 +1232,44 @@ namespace Memon
                     printCopiedCount++;
                 }
             }
+        }
+
+        /// <summary>
+        /// 印刷に使われる描画エリアをポイント単位で取得する。
+        /// </summary>
+        /// <returns>印刷に使われる描画エリア。</returns>
+        private RectangleF GetDrawArea()
+        {
+            PageSettings pageSettings = printDocument.DefaultPageSettings;
+
+            // ---用紙サイズをポイントに単位変換---
+            float paperWidth = ConvertInchToPoint(pageSettings.PaperSize.Width);
+            float paperHeight = ConvertInchToPoint(pageSettings.PaperSize.Height);
+
+            // ---用紙の向き（横）にチェック
+            if (pageSettings.Landscape)
+            {
+                paperWidth = ConvertInchToPoint(pageSettings.PaperSize.Height);
+                paperHeight = ConvertInchToPoint(pageSettings.PaperSize.Width);
+            }
+
+            // ---マージンをポイントに変換---
+            float marginLeft = ConvertInchToPoint(pageSettings.Margins.Left);
+            float marginTop = ConvertInchToPoint(pageSettings.Margins.Top);
+            float marginRight = ConvertInchToPoint(pageSettings.Margins.Right);
+            float marginBottom = ConvertInchToPoint(pageSettings.Margins.Bottom);
+
+            RectangleF drawArea = new RectangleF();
+            drawArea.X = marginLeft;
+            drawArea.Y = marginTop;
+
+            // ---プリンタでハードマージンを設定できない場合は使用用紙内に印刷を収める---
+            float hardMarginX = ConvertInchToPoint(pageSettings.HardMarginX);
+            float hardMarginY = ConvertInchToPoint(pageSettings.HardMarginY);
+            drawArea.Width = paperWidth - (hardMarginX * 2 + marginLeft + marginRight);
+            drawArea.Height = paperHeight - (hardMarginY * 2 + marginTop + marginBottom);
+
+            return drawArea;
         }
 
         /// <summary>

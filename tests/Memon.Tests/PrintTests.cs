@@ -64,6 +64,18 @@ namespace Memon.Tests
 				Assert.InRange(perPage, 10, 299);
 				Assert.Equal(3, PrintedPages(form, 3 * perPage));
 				Assert.Equal(4, PrintedPages(form, 3 * perPage + 1));
+				// プリンタ（PDF）への印刷もプレビューも同じページ数になる
+				int printed = 0;
+				PrintDocument printDocument = (PrintDocument)Field(form, "printDocument");
+				printDocument.PrintPage += (sender, e) => printed++;
+				printDocument.Print();
+				Assert.Equal(4, printed);
+				using (Bitmap bitmap = new Bitmap(100, 100))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					Call(form, "panelPreview_Paint", null, new PaintEventArgs(g, Rectangle.Empty));
+				}
+				Assert.Equal("/ 4", ((Label)Field(form, "labelTotalPageNumber")).Text);
 
 				// 総ページ数 4 のときのヘッダー・フッターの書式（&& は & を残し、他の & は消える）
 				Assert.Equal("題名 2 / 4 &x q", Call(form, "GetFormattedText", "&t &n / &N &&x &q", 2));

@@ -172,6 +172,8 @@ namespace Memon.Tests
 		public void ZoomInOutBoxAndSetupForm()
 		{
 			ToolStripComboBox box = (ToolStripComboBox)DialogAnswerer.Field(form, "toolStripComboBoxZoomSetup");
+			// 他のテストが設定ファイルに残した倍率から始めない
+			box.SelectedItem = "100%";
 			DialogAnswerer.Handle(form, "toolStripMenuItemZoomIn");
 			Assert.Equal(1.1f, Editor.ZoomFactor, 3);
 			Assert.Equal("110%", box.Text);
