@@ -1196,7 +1196,6 @@ namespace Memon
             e.Graphics.PageUnit = GraphicsUnit.Point;
             RectangleF drawArea = GetDrawArea();
 
-            totalPageNumber = getTotalPageNumber(measureGraphics, drawArea, 1);
             DrawText(e.Graphics, drawArea, 1, printCurrentPageNumber);
 
             // ---印刷部数が指示されたページ数に達していないこと（先にチェックしない場合、指定されたページを印刷せずに終わる）。---
@@ -1283,6 +1282,8 @@ namespace Memon
             previewCurrentPageNumber = 1;
             printCurrentPageNumber = 1;
             printCopiedCount = 1;
+            // ---総ページ数はプリンタの設定で印刷の前に一度数える---
+            totalPageNumber = getTotalPageNumber(measureGraphics, GetDrawArea(), 1);
 
             printDocument.DocumentName = Constant.MEMON + ":" + title;
         }
