@@ -381,6 +381,8 @@ namespace Memon {
                 if (components != null) {
                     SaveStatus();
                     components.Dispose();
+                    // Mono の NotifyIcon はコンテナに入らないので、ここで消す (消さないと終了時にファイナライザが落ちる)
+                    notifyIcon.Dispose();
                 }
             }
             base.Dispose(disposing);

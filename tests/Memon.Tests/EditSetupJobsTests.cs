@@ -242,6 +242,8 @@ namespace Memon.Tests
 			F<ToolStripButton>(form, "toolStripEditButtonSticky").Checked = true;
 			DialogAnswerer.Handle(form, "toolStripEditButtonSticky", "ToolStripEditHandler");
 			Form sticky = (Form)StickyManager.GetStickyList()[0];
+			// アイコンのない NotifyIcon はトレイに出ない
+			Assert.NotNull(F<NotifyIcon>(form, "notifyIcon").Icon);
 
 			DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarHideSticky", "ToolStripContextHandler");
 			Assert.False(sticky.Visible);
@@ -265,6 +267,8 @@ namespace Memon.Tests
 				DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarExit", "ToolStripContextHandler");
 			}
 			Assert.True(form.IsDisposed);
+			// 閉じたフォームはトレイのアイコンも消す (残すと Mono は終了時のファイナライザで落ちる)
+			Assert.Null(F<NotifyIcon>(form, "notifyIcon").Icon);
 			RichTextBox saved = new RichTextBox();
 			saved.Rtf = File.ReadAllText(Directory.GetFiles(box, "*.memo")[0]);
 			Assert.Equal("saved on exit", saved.Text.Trim());

@@ -18,7 +18,7 @@ namespace Memon.Tests
 			string box = Path.Combine(Path.GetTempPath(), "memon-sticky-tests");
 			if (Directory.Exists(box)) Directory.Delete(box, true);
 			Directory.CreateDirectory(box);
-			File.WriteAllText(Path.Combine(box, "a.memo"), @"{\rtf1\ansi Hello}");
+			File.WriteAllText(Path.Combine(box, "a.memo"), @"{\rtf1\ansi{\fonttbl{\f0\fnil DejaVu Serif;}}\f0\fs22 Hello \b bold\b0}");
 			File.WriteAllText(Path.Combine(box, "b.memo"), @"{\rtf1\ansi Other}");
 
 			MainForm form = new MainForm();
@@ -59,7 +59,7 @@ namespace Memon.Tests
 
 			Assert.Equal("sticky", memo.Attributes["type"].Value);
 			Assert.Equal("A", sticky.Text);
-			Assert.Equal("Hello", box.Text.Trim());
+			Assert.Equal("Hello bold", box.Text.Trim());
 			Assert.Equal(sticky.Location.X.ToString(), memo.Attributes["x"].Value);
 
 			form.isUpdatedXmlNode = false;
@@ -69,12 +69,17 @@ namespace Memon.Tests
 			Assert.True(form.isUpdatedXmlNode);
 			RichTextBox saved = new RichTextBox();
 			saved.Rtf = form.LoadMemoFileInBox("a.memo");
-			Assert.Equal("Hello world", saved.Text.Trim());
+			Assert.Equal("Hello bold world", saved.Text.Trim());
+			// 付箋はメモの書式のまま表示し、書き戻す
+			saved.Select(6, 4);
+			Assert.True(saved.SelectionFont.Bold);
+			Assert.Equal("DejaVu Serif", saved.SelectionFont.Name);
+			Assert.Equal(11, saved.SelectionFont.Size);
 
 			// 付箋から離れると、メインフォームで開いている同じメモも開き直す
 			typeof(StickyForm).GetMethod("StickyForm_Deactivate", Any).Invoke(sticky, new object[] { sticky, EventArgs.Empty });
 			RichTextBox main = (RichTextBox)typeof(MainForm).GetField("richTextBox", Any).GetValue(form);
-			Assert.Equal("Hello world", main.Text.Trim());
+			Assert.Equal("Hello bold world", main.Text.Trim());
 
 			// メインフォームで保存した内容は、付箋の更新で付箋に反映される
 			form.SaveMemoFileInBox("a.memo", @"{\rtf1\ansi Changed}");

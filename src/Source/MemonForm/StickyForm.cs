@@ -14,7 +14,7 @@ namespace Memon
 		private MainForm mainForm;
 		private bool isSettingValue = false;
 		private bool isEdited = false;
-		private System.Windows.Forms.RichTextBox richTextBox;
+		private RichTextEx richTextBox;
 
 		/// <summary>
 		/// 付箋として表示するメモを指定して StickyForm クラスのインスタンスを初期化します。
@@ -33,7 +33,7 @@ namespace Memon
 		#region Windows フォーム デザイナで生成されたコード
 		private void InitializeComponent()
 		{
-			this.richTextBox = new System.Windows.Forms.RichTextBox();
+			this.richTextBox = new RichTextEx();
 			this.SuspendLayout();
 			// 
 			// richTextBox
