@@ -995,10 +995,6 @@ namespace Memon
         /// <param name="memoTitle">メモのタイトル</param>
         public bool SelectMemo(string groupPath, string memoTitle)
         {
-            foreach (ListViewItem listViewItem in listView.SelectedItems)
-            {
-                listViewItem.Selected = false;
-            }
             // Windows形式のパスかツリー形式のパスかで区切り文字を決める
             char pathCheck = Constant.FILE_PATH_SEPARATOR[0];
             if (groupPath.IndexOf(Constant.FILE_PATH_SEPARATOR) == -1)
@@ -1014,6 +1010,10 @@ namespace Memon
             else
             {
                 return false;
+            }
+            foreach (ListViewItem listViewItem in listView.SelectedItems)
+            {
+                listViewItem.Selected = false;
             }
             int listViewItemIndex = GetListViewItemIndexFromName(memoTitle);
             if (listViewItemIndex != -1)

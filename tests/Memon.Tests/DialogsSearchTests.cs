@@ -142,7 +142,7 @@ namespace Memon.Tests
 				string date = new DateTime(2024, 5, 10).ToString();
 				XmlDocument doc = new XmlDocument();
 				doc.LoadXml("<Memon><memo title='上のメモ' created='" + date + "' updated='" + date + "' icon='2'>b.rtf</memo>"
-					+ "<group title='果物' icon='2'><memo title='りんごメモ' created='" + date + "' updated='" + date + "' icon='2'>a.rtf</memo></group></Memon>");
+					+ "<group title='果物' icon='2'><memo title='あ' created='" + date + "' updated='" + date + "' icon='2'>b.rtf</memo><memo title='りんごメモ' created='" + date + "' updated='" + date + "' icon='2'>a.rtf</memo></group></Memon>");
 				using (MainForm mainForm = new MainForm())
 				{
 					mainForm.doc = doc;
@@ -176,7 +176,7 @@ namespace Memon.Tests
 					hit.Selected = true;
 					DialogAnswerer.Call(form, "listViewResult_ItemActivate", result, EventArgs.Empty);
 					Assert.Equal("果物", mainForm.treeView.SelectedNode.Text);
-					Assert.Equal("りんごメモ", mainForm.listView.SelectedItems[0].Text);
+					Assert.Equal("りんごメモ", Assert.Single(mainForm.listView.SelectedItems.Cast<ListViewItem>()).Text);
 				}
 			}
 			finally
