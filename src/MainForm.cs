@@ -774,15 +774,10 @@ namespace Memon
                 // 「↑上を検索」が押された場合
                 indexMatched = value.LastIndexOf(searchString, startIndex);
             }
-            // 検索文字前方に単語記号がついているかチェック
-            if (indexMatched != -1)
+            // 検索文字の前後に単語記号がついているかチェックし、ついていれば検索方向の次の一致へ進む
+            while (indexMatched != -1 && (CheckForwardString(value, indexMatched) == -1 || CheckBackString(value, indexMatched, searchString.Length) == -1))
             {
-                indexMatched = CheckForwardString(value, indexMatched);
-                // 検索文字の最後に単語記号がついているかチェック
-                if (indexMatched != -1)
-                {
-                    indexMatched = CheckBackString(value, indexMatched, searchString.Length);
-                }
+                indexMatched = isClickedSearchLowerButton ? value.IndexOf(searchString, indexMatched + 1) : (indexMatched == 0 ? -1 : value.LastIndexOf(searchString, indexMatched + searchString.Length - 2));
             }
             return indexMatched;
         }

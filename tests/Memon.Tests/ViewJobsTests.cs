@@ -117,6 +117,14 @@ namespace Memon.Tests
 			answerer.Seen.Clear();
 			Find("apple", true);
 			Assert.Contains("検索終了", string.Join("|", answerer.Seen));
+			// 単語単位: 語の中の一致を飛ばして、検索方向の次の一致へ進む
+			Editor.Text = "The concatenate cat sat; CAT and Cat.";
+			Editor.Select(0, 0);
+			Assert.Equal(Tuple.Create(16, 3), Find("cat", true, word: true));
+			Assert.Equal(Tuple.Create(25, 3), Find("cat", true, word: true));
+			Editor.Text = "cat concatenate";
+			Editor.Select(15, 0);
+			Assert.Equal(Tuple.Create(0, 3), Find("cat", false, word: true));
 		}
 
 		[Fact]
