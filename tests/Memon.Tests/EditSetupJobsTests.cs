@@ -136,6 +136,8 @@ namespace Memon.Tests
 				DialogAnswerer.Handle(form, "toolStripMenuItemSetup");
 			}
 			Assert.Equal("1", memoCount);
+			// メモファイルの設定は変えていない: 新しいメモは未保存のまま
+			Assert.True(F<ToolStripMenuItem>(form, "toolStripMenuItemSave").Enabled);
 			Assert.Equal(back.ToArgb(), form.treeView.BackColor.ToArgb());
 			// 文字色の既定値は不透明の黒 (透明の黒では Mono で文字が見えなくなる)
 			Assert.Equal(Color.Black.ToArgb(), form.treeView.ForeColor.ToArgb());

@@ -334,11 +334,6 @@ namespace Memon
                         isUpdatedXmlNode = true;
                         ChangeSaveEnabled(true);
                     }
-                    else
-                    {
-                        isUpdatedXmlNode = false;
-                        ChangeSaveEnabled(false);
-                    }
                 }
             }
             else if (sender == toolStripMenuItemHelp || sender == toolStripButtonHelp)
