@@ -981,7 +981,7 @@ namespace Memon
             string maxBackupFileCount = config.GetValue(Constant.SETUP_MAXBACKUPFILECOUNT);
             if (strCreateBackupFile != null && Convert.ToBoolean(strCreateBackupFile) &&
                 strDeleteOldBackupFile != null && Convert.ToBoolean(strDeleteOldBackupFile) &&
-                maxBackupFileCount != null && strBackupFileDir != null && strBackupFileDir != ""
+                maxBackupFileCount != null && strBackupFileDir != null && strBackupFileDir != "" && Directory.Exists(strBackupFileDir)
                )
             {
                 // バックアップ先フォルダからバックアップファイルを取得する

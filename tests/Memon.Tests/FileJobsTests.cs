@@ -159,8 +159,7 @@ namespace Memon.Tests
 					form.listView.LabelEdit = false;
 					editor.Text = "first text";
 
-					// 名前を付けて保存: 新しい名前のファイルと、日時付きのバックアップ フォルダ
-					Directory.CreateDirectory(backups);
+					// 名前を付けて保存: 新しい名前のファイルと、日時付きのバックアップ フォルダ (まだ無いフォルダに作る)
 					string copy = Path.Combine(folder, "box", "copy.memon");
 					((SaveFileDialog)DialogAnswerer.Field(form, "saveFileDialog")).FileName = copy;
 					DialogAnswerer.Handle(form, "toolStripMenuItemSaveAs");
