@@ -178,7 +178,7 @@ namespace Memon
 		public const string MESSAGE_SEND_MONEY = "Memon は試用版です。試用期間は14日間です。\n引き続きご利用になる場合は、ライセンスをご購入ください。";
 		public const string MESSAGE_MEMO_COUNT = " 件のメモ";
 		public const string MESSAGE_INVALID_FONT_SIZE = "フォントサイズには数値を入力してください。";
-		public const string MESSAGE_INVALID_ZOOM_DATA = "倍率には 1 から 6400 までの数値を入力してください。";
+		public const string MESSAGE_INVALID_ZOOM_DATA = "倍率には 10 から 500 までの数値を入力してください。";
 		public const string MESSAGE_PASSWORD_WRONG = "パスワードが違います。";
 		public const string MESSAGE_CONFIRM_PASSWORD_WRONG = "確認用のパスワードが一致しません。";
 		public const string MESSAGE_PASSWORD_MORE_THAN_8_CHARACTERS = "パスワードは8文字以上で入力してください。";
@@ -191,8 +191,8 @@ namespace Memon
 		public static string MESSAGE_DELETE_MEMOS_CONFIRM(int count) { return count + " 件のメモを削除しますか？"; }
 		public static string MESSAGE_GROUP_OVERWRITE(string title) { return "グループ「" + title + "」は既に存在します。\n上書きしますか？"; }
 		public static string MESSAGE_MEMO_OVERWRITE(string title) { return "メモ「" + title + "」は既に存在します。\n上書きしますか？"; }
-		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」と同じ名前のグループが既に存在します。"; }
-		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "メモ「" + title + "」と同じ名前のメモが既に存在します。"; }
+		public static string MESSAGE_GROUP_TITLE_DUPLICATE(string title) { return "グループ「" + title + "」の名前を変更できません。同じ名前のグループが既に存在します。"; }
+		public static string MESSAGE_MEMO_TITLE_DUPLICATE(string title) { return "メモ「" + title + "」の名前を変更できません。同じ名前のメモが既に存在します。"; }
 		public static string MESSAGE_NOT_COPY_GROUP(string title) { return "グループ「" + title + "」を、そのグループ自身やサブグループにはコピーできません。"; }
 		public static string MESSAGE_NOT_MOVE_MEMO(string title) { return "メモ「" + title + "」は、同じグループには移動できません。"; }
 		public static string MESSAGE_NOT_DELETE_ROOT(string title) { return "「" + title + "」は、削除できません。"; }

@@ -91,7 +91,8 @@ namespace Memon.Tests
 		public void GroupsAreCreatedRenamedDeletedAndKeepTheirExpandState()
 		{
 			MainForm form = new MainForm();
-			using (DialogAnswerer answerer = new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
+			string said = null;
+			using (DialogAnswerer answerer = new DialogAnswerer(form, f => { said = (string)DialogAnswerer.Field(f, "msgbox_text"); f.DialogResult = DialogResult.Yes; }))
 			{
 				string memoFile = OpenFresh(form);
 				TreeNode root = form.treeView.Nodes[0];
@@ -106,6 +107,7 @@ namespace Memon.Tests
 				Assert.False(RenameGroup(form, b, ""));
 				Assert.False(RenameGroup(form, b, "x/y"));
 				Assert.False(RenameGroup(form, b, "A"));
+				Assert.Equal("グループ「B」の名前を変更できません。同じ名前のグループが既に存在します。", said);
 				Assert.Equal(seen + 2, answerer.Seen.Count);
 				Assert.NotNull(Xml(form, "/*/group[@title='B']"));
 
@@ -138,7 +140,8 @@ namespace Memon.Tests
 		public void MemosAreCreatedRenamedEditedAndDeleted()
 		{
 			MainForm form = new MainForm();
-			using (new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
+			string said = null;
+			using (new DialogAnswerer(form, f => { said = (string)DialogAnswerer.Field(f, "msgbox_text"); f.DialogResult = DialogResult.Yes; }))
 			{
 				string memoFile = OpenFresh(form);
 				NewMemo(form, "M");
@@ -160,6 +163,14 @@ namespace Memon.Tests
 				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
 				Assert.Empty(form.listView.Items);
 				Assert.Null(Xml(form, "/*/memo"));
+
+				// 同じ名前への変更は拒否される
+				NewMemo(form, "M");
+				NewMemo(form, "N");
+				LabelEditEventArgs e = new LabelEditEventArgs(form.listView.SelectedItems[0].Index, "M");
+				Call(form, "listView_AfterLabelEdit", form.listView, e);
+				Assert.True(e.CancelEdit);
+				Assert.Equal("メモ「N」の名前を変更できません。同じ名前のメモが既に存在します。", said);
 				form.Close();
 			}
 		}

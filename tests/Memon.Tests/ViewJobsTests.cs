@@ -208,8 +208,11 @@ namespace Memon.Tests
 
 			box.Text = "600%";
 			answerer.Seen.Clear();
+			string said = null;
+			answer = f => { said = (string)DialogAnswerer.Field(f, "msgbox_text"); f.Close(); };
 			DialogAnswerer.Call(form, "toolStripComboBoxZoomSetup_KeyDown", box, new KeyEventArgs(Keys.Enter));
 			Assert.Single(answerer.Seen);
+			Assert.Equal("倍率には 10 から 500 までの数値を入力してください。", said);
 			Assert.Equal(0.75f, Editor.ZoomFactor, 3);
 			Assert.Equal("75%", box.Text);
 		}
