@@ -149,7 +149,7 @@ namespace Memon
                 XmlNode newXmlMemoNode = this.CreateXmlMemoNode(memoTitle, "1", Constant.ICONTYPE_STANDARD, contentFileName, null, null, null, null);
                 selectedGroupNode.InsertBefore(newXmlMemoNode, selectedGroupNode.FirstChild);
 
-                RichTextBox rtfBox = new RichTextBox();
+                RichTextEx rtfBox = new RichTextEx();
                 rtfBox.Font = richTextBox.Font;
                 rtfBox.Text = pureText;
                 this.SaveMemoFileInBox(contentFileName, rtfBox.Rtf);
@@ -1195,7 +1195,8 @@ namespace Memon
                 System.Windows.Forms.DataFormats.Format rtfFormat = System.Windows.Forms.DataFormats.GetFormat(DataFormats.Rtf);
                 System.Windows.Forms.DataFormats.Format utfFormat = System.Windows.Forms.DataFormats.GetFormat(DataFormats.UnicodeText);	// utfの定義自体は後者で、読み込みはS-JISと想定
 
-                if (this.richTextBox.CanPaste(rtfFormat))
+                // Mono の CanPaste(Rtf) は文字列だけでも true (他のプログラムの文字列は RTF としても渡る) で、Paste(Rtf) は何も貼らないか文字を化けさせるので、RTF かを確かめる
+                if (this.richTextBox.CanPaste(rtfFormat) && Convert.ToString(System.Windows.Forms.Clipboard.GetData(DataFormats.Rtf)).StartsWith("{\\rtf"))
                 {
                     this.richTextBox.Paste(rtfFormat);
                 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -266,12 +268,120 @@ namespace Memon
 			base.OnHandleCreated(e);
 		}
 
+		/// <summary>
+		/// Mono の SelectionFont は、Select と SelectionLength の設定でしか変わらない選択の長さ (selection_length) を使う。
+		/// マウスやキーで選択が変わった後に古い長さのまま空の行で呼ぶと NullReferenceException になるので、今の長さに合わせます。
+		/// </summary>
 		protected override void OnSelectionChanged(EventArgs e)
 		{
+			FieldInfo selectionLength = typeof(TextBoxBase).GetField("selection_length", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (selectionLength != null)
+			{
+				selectionLength.SetValue(this, SelectionLength);
+			}
 			if (!isMovingSelection)
 			{
 				base.OnSelectionChanged(e);
 			}
+		}
+
+		#endregion
+
+		#region Mono の RTF
+
+		/// <summary>
+		/// 「\uN?」(前の「\」は区切った「\」だけ)
+		/// </summary>
+		private static readonly Regex unicodeRegex = new Regex(@"(?<!\\)((?:\\\\)*)\\u([0-9]+)\?");
+
+		/// <summary>
+		/// RTF 形式の内容 (Mono の書き出しを直したもの)。
+		/// 設定する時は、先に選択を外します (Mono は選択範囲を残したまま内容を替えると、描画で古い選択範囲を使って落ちる)。
+		/// また Mono の読み込みは「\uN?」の文字を一文字ずつ入れ、書式の変わり目に一文字だけ入れた文字には前の文字の書式を付けるので、
+		/// 「\uN?」を書式の付く文字 (\'01) として読ませてから、本文のその文字を置き換えます。
+		/// </summary>
+		public new string Rtf
+		{
+			get { return FixMonoRtf(base.Rtf, Text); }
+			set
+			{
+				Select(0, 0);
+				const BindingFlags Internal = BindingFlags.Instance | BindingFlags.NonPublic;
+				FieldInfo documentField = typeof(TextBoxBase).GetField("document", Internal);
+				object document = documentField == null ? null : documentField.GetValue(this);
+				MethodInfo getLine = document == null ? null : document.GetType().GetMethod("GetLine", Internal);
+				if (getLine == null)
+				{
+					base.Rtf = value;
+					return;
+				}
+				Queue<char> chars = new Queue<char>();
+				base.Rtf = unicodeRegex.Replace(value, m => { chars.Enqueue((char)int.Parse(m.Groups[2].Value)); return m.Groups[1].Value + "\\'01"; });
+				FieldInfo text = getLine.ReturnType.GetField("text", Internal), recalc = getLine.ReturnType.GetField("recalc", Internal);
+				int lines = (int)document.GetType().GetProperty("Lines", Internal).GetValue(document, null);
+				for (int n = 1; n <= lines && chars.Count > 0; n++)
+				{
+					object line = getLine.Invoke(document, new object[] { n });
+					StringBuilder lineText = (StringBuilder)text.GetValue(line);
+					for (int i = 0; i < lineText.Length && chars.Count > 0; i++)
+					{
+						lineText[i] = lineText[i] == '\x01' ? chars.Dequeue() : lineText[i];
+					}
+					recalc.SetValue(line, true);
+				}
+				typeof(TextBoxBase).GetMethod("CalculateDocument", Internal).Invoke(this, null);
+			}
+		}
+
+		/// <summary>
+		/// 選択範囲を、文字列と (Mono の書き出しを直した) RTF でクリップボードにコピーします。
+		/// </summary>
+		public new void Copy()
+		{
+			DataObject data = new DataObject(DataFormats.Text, SelectedText);
+			data.SetData(DataFormats.Rtf, FixMonoRtf(SelectedRtf, SelectedText));
+			Clipboard.SetDataObject(data);
+		}
+
+		/// <summary>
+		/// 選択範囲をクリップボードにコピーして消します。
+		/// </summary>
+		public new void Cut()
+		{
+			Copy();
+			SelectedText = "";
+		}
+
+		/// <summary>
+		/// Mono の RTF の書き出しは、ASCII 以外の文字を「\'」と文字コードの 16 進 (2 から 4 桁、区切りなし) で書き
+		/// (RTF の「\'」は 2 桁)、最後の行の後にも \par を書くので、読み戻すと日本語が化け、空の行が一つ増える。
+		/// 書き出した文字列 text の文字から各「\'」の桁数を知って「\uN?」に書き換え、最後の \par を除いて返します。
+		/// (Windows の RTF はそのまま返す)
+		/// </summary>
+		private static string FixMonoRtf(string rtf, string text)
+		{
+			int at = rtf.IndexOf("{\\*\\generator Mono RichTextBox;}");
+			if (at == -1)
+			{
+				return rtf;
+			}
+			StringBuilder fixedRtf = new StringBuilder(rtf.Length);
+			int copied = 0;
+			foreach (char c in text)
+			{
+				string escape = "\\'" + ((int)c).ToString("X");
+				int found = c < 128 ? -1 : rtf.IndexOf(escape, at, StringComparison.Ordinal);
+				if (found == -1)
+				{
+					continue;
+				}
+				// 本文に「\」「{」「}」があると、Mono は「\'」の「\」も二重にすることがある
+				fixedRtf.Append(rtf, copied, (rtf[found - 1] == '\\' ? found - 1 : found) - copied).Append("\\u").Append((int)c).Append('?');
+				copied = at = found + escape.Length;
+			}
+			fixedRtf.Append(rtf, copied, rtf.Length - copied);
+			int last = fixedRtf.ToString().LastIndexOf("\\par");
+			return (last == -1 ? fixedRtf : fixedRtf.Remove(last, 4)).ToString();
 		}
 
 		#endregion

@@ -31,6 +31,23 @@ namespace Memon.Tests
 		}
 
 		/// <summary>
+		/// リストで名前が name のメモだけを選びます (メモが開く)。
+		/// </summary>
+		private static void SelectMemo(MainForm form, string name)
+		{
+			foreach (ListViewItem item in form.listView.Items) item.Selected = item.Text == name;
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// キーを押した時のメッセージ (WM_KEYDOWN 0x100、WM_CHAR 0x102) をコントロールに送ります。
+		/// </summary>
+		private static void Key(Control control, int message, int key)
+		{
+			typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)key, IntPtr.Zero) });
+		}
+
+		/// <summary>
 		/// 一時フォルダに新しいメモファイルを作り、メモを一つ作って開いた MainForm を返します (メモ箱のパスは box)。
 		/// </summary>
 		private static MainForm OpenFreshMemo(out string box)
@@ -90,6 +107,11 @@ namespace Memon.Tests
 			DialogAnswerer.Call(form, "richTextBox_SelectionChanged", editor, EventArgs.Empty);
 			Assert.Equal(serif, fontName.Text);
 			Assert.Equal(rtf, editor.Rtf);
+			// 選択の後、キーでカーソルを行末に動かして改行しても、空の行の書式を読める (Mono の古い選択の長さで落ちない)
+			editor.Select(0, 5);
+			Key(editor, 0x100, (int)Keys.End);
+			Key(editor, 0x102, '\r');
+			Assert.Equal("alpha beta gamma\n", editor.Text);
 
 			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
 			string memoFile = Path.Combine(box, "box.memon");
@@ -112,6 +134,76 @@ namespace Memon.Tests
 			editor.Select(6, 4);
 			Assert.Equal(new Font(serif, 20), new Font(editor.SelectionFont.Name, editor.SelectionFont.Size));
 			again.Close();
+		}
+
+		[Fact]
+		public void JapaneseTypedPastedAndDatedSurvivesSwitchingSavingAndReopening()
+		{
+			string box;
+			MainForm form = OpenFreshMemo(out box);
+			RichTextEx editor = F<RichTextEx>(form, "richTextBox");
+			editor.SelectedText = "日本語E9{";
+			editor.Select(0, 3);
+			editor.SetBold(true);
+			editor.Select(editor.TextLength, 0);
+			DialogAnswerer.Handle(form, "toolStripEditButtonInsertDate", "ToolStripEditHandler");
+			// 他のプログラムからの文字列と、Memon でコピーした書式付きの文字列を貼り付ける
+			editor.Focus(); // 一度目の Focus は、Mono では名前の編集を終えたリストに戻される
+			editor.Focus();
+			DataObject outside = new DataObject(DataFormats.UnicodeText, "外のメモ");
+			outside.SetData(DataFormats.Rtf, "外のメモ"); // Mono は他のプログラムの文字列を RTF としても渡す
+			Clipboard.SetDataObject(outside);
+			DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+			editor.Select(0, 5);
+			DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
+			editor.Select(0, 0);
+			DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+			string text = editor.Text;
+			Assert.Matches("^日本語E9日本語E9{[0-9/]+（.+）[0-9:]+外のメモ$", text);
+			editor.Select(0, 3);
+			Assert.True(editor.SelectionFont.Bold);
+
+			// 別のメモを開いて戻る、保存して開き直す
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
+			form.listView.LabelEdit = false;
+			Assert.Equal("", editor.Text);
+			SelectMemo(form, Constant.NEW_MEMO + "1");
+			Assert.Equal(text, editor.Text);
+			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+			DialogAnswerer.Handle(form, "toolStripMenuItemClose");
+			DialogAnswerer.Call(form, "Open", Path.Combine(box, "box.memon"));
+			SelectMemo(form, Constant.NEW_MEMO + "1");
+			Assert.Equal(text, editor.Text);
+			editor.Select(5, 3);
+			Assert.True(editor.SelectionFont.Bold);
+			editor.Select(3, 2);
+			Assert.False(editor.SelectionFont.Bold);
+			form.Close();
+		}
+
+		[Fact]
+		public void SwitchingMemosWithTextSelectedShowsTheOtherMemo()
+		{
+			string box;
+			MainForm form = OpenFreshMemo(out box);
+			RichTextEx editor = F<RichTextEx>(form, "richTextBox");
+			editor.Text = new string('x', 300);
+			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
+			form.listView.LabelEdit = false;
+			editor.Text = "short";
+			SelectMemo(form, Constant.NEW_MEMO + "1");
+			editor.Select(290, 5);
+			editor.Refresh();
+
+			string error = null;
+			System.Threading.ThreadExceptionEventHandler record = (sender, e) => error = e.Exception.ToString();
+			Application.ThreadException += record;
+			SelectMemo(form, Constant.NEW_MEMO + "2");
+			editor.Refresh();
+			Application.ThreadException -= record;
+			Assert.Null(error);
+			Assert.Equal("short", editor.Text);
+			form.Close();
 		}
 
 		[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Memon;
@@ -132,8 +133,8 @@ namespace Memon.Tests
 		{
 			string src = Path.Combine(folder, "folder");
 			Directory.CreateDirectory(src);
-			File.WriteAllText(Path.Combine(src, "a.txt"), "alpha");
-			File.WriteAllText(Path.Combine(src, "b.txt"), "beta");
+			File.WriteAllText(Path.Combine(src, "a.txt"), "アルファ");
+			File.WriteAllBytes(Path.Combine(src, "b.txt"), Encoding.GetEncoding("shift_jis").GetBytes("ベータ"));
 			FolderBrowserDialog browser = (FolderBrowserDialog)DialogAnswerer.Field(form, "folderBrowserDialog");
 			((OpenFileDialog)DialogAnswerer.Field(form, "importFileDialog")).InitialDirectory = src;
 			bool importFolder = true;
@@ -162,6 +163,9 @@ namespace Memon.Tests
 			form.listView.Items.Cast<ListViewItem>().First(i => i.Text == Constant.NEW_MEMO + "1").Selected = true;
 			Application.DoEvents();
 			Assert.Equal("open memo", Editor.Text.TrimEnd());
+			form.listView.Items.Cast<ListViewItem>().First(i => i.Text == "a").Selected = true;
+			Application.DoEvents();
+			Assert.Equal("アルファ", Editor.Text);
 
 			TreeNode group = form.treeView.Nodes[0].Nodes[0];
 			Assert.Equal("folder", group.Text);
@@ -173,7 +177,7 @@ namespace Memon.Tests
 			browser.SelectedPath = dest;
 			form.treeView.Focus();
 			DialogAnswerer.Handle(form, "toolStripMenuItemExportText");
-			Assert.Equal("beta", File.ReadAllText(Path.Combine(dest, "folder", "b.txt")).TrimEnd());
+			Assert.Equal("ベータ", File.ReadAllText(Path.Combine(dest, "folder", "b.txt"), Encoding.GetEncoding("shift_jis")));
 		}
 
 		[Fact]
