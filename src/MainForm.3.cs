@@ -448,8 +448,8 @@ namespace Memon
             // 通常の場合
             if (this.WindowState == FormWindowState.Normal) this.formSize = this.Size;
 
-            // フォームを最小化の場合
-            if (this.WindowState == FormWindowState.Minimized && Convert.ToBoolean(config.GetValue(Constant.SETUP_SHOWINTASKBAR)))
+            // フォームを最小化の場合 (Mono は最小化したまま隠したフォームを表示する時にも起こすので、最小化した時だけ)
+            if (this.WindowState == FormWindowState.Minimized && this.formWindowState != FormWindowState.Minimized && Convert.ToBoolean(config.GetValue(Constant.SETUP_SHOWINTASKBAR)))
             {
                 // 非表示
                 this.Visible = false;
@@ -1012,8 +1012,8 @@ namespace Memon
         /// <param name="e">イベントデータ</param>
         private void richTextBox_TextChanged(object sender, System.EventArgs e)
         {
-            // Focusを取得している場合のみ
-            if (this.richTextBox.Focused)
+            // Focusを取得している場合のみ (Mono はダイアログを閉じた後でフォーカスを戻すので、アクティブなコントロールで見る)
+            if (this.ActiveControl == this.richTextBox)
             {
                 // 保存メニューボタンEnable制御
                 this.ChangeSaveEnabled(true);

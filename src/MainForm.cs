@@ -668,7 +668,7 @@ namespace Memon
         private string ConvertRtfToTextString(string value)
         {
             // RTFファイルをテキストに変換する
-            System.Windows.Forms.RichTextBox rtb = new System.Windows.Forms.RichTextBox();
+            RichTextEx rtb = new RichTextEx();
             try
             {
                 rtb.Rtf = value;

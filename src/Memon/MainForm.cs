@@ -480,7 +480,7 @@ namespace Memon
         /// <returns>プレーンテキスト</returns>
         private string GetTextFromRtf(string fileName)
         {
-            RichTextBox rtfBox = new RichTextBox();
+            RichTextEx rtfBox = new RichTextEx();
             try
             {
                 rtfBox.Rtf = LoadMemoFileInBox(fileName);
@@ -1195,8 +1195,7 @@ namespace Memon
                 System.Windows.Forms.DataFormats.Format rtfFormat = System.Windows.Forms.DataFormats.GetFormat(DataFormats.Rtf);
                 System.Windows.Forms.DataFormats.Format utfFormat = System.Windows.Forms.DataFormats.GetFormat(DataFormats.UnicodeText);	// utfの定義自体は後者で、読み込みはS-JISと想定
 
-                // Mono の CanPaste(Rtf) は文字列だけでも true (他のプログラムの文字列は RTF としても渡る) で、Paste(Rtf) は何も貼らないか文字を化けさせるので、RTF かを確かめる
-                if (this.richTextBox.CanPaste(rtfFormat) && Convert.ToString(System.Windows.Forms.Clipboard.GetData(DataFormats.Rtf)).StartsWith("{\\rtf"))
+                if (this.richTextBox.CanPaste(rtfFormat))
                 {
                     this.richTextBox.Paste(rtfFormat);
                 }

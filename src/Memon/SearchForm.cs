@@ -108,6 +108,8 @@ namespace Memon
 			this.buttonSearchUpper.Size = new System.Drawing.Size(116, 24);
 			this.buttonSearchUpper.TabIndex = 4;
 			this.buttonSearchUpper.Text = "上検索(&U)";
+			// Mono は BackSpace、Delete、貼り付けでは TextUpdate を起こさないので、検索ボタンでも検索文字列を箱から取る
+			this.buttonSearchUpper.Click += new System.EventHandler(this.comboBoxSearchString_TextUpdate);
 			// 
 			// labelSearchString
 			// 
@@ -139,6 +141,7 @@ namespace Memon
 			this.buttonSearchLower.Size = new System.Drawing.Size(116, 24);
 			this.buttonSearchLower.TabIndex = 5;
 			this.buttonSearchLower.Text = "下検索(&L)";
+			this.buttonSearchLower.Click += new System.EventHandler(this.comboBoxSearchString_TextUpdate);
 			this.buttonSearchLower.Click += new System.EventHandler(this.buttonSearchLower_Click);
 			// 
 			// SearchForm

@@ -182,6 +182,7 @@ namespace Memon
 
 		/// <summary>
 		/// 選択範囲のフォントを、同じフォントの文字の並びごとに変更します。
+		/// Windows の RichTextBox は書式を変えると TextChanged を起こし (メモの変更になる)、Mono は起こさないので、起こします。
 		/// </summary>
 		private void ChangeFont(Converter<Font, Font> change)
 		{
@@ -191,6 +192,7 @@ namespace Memon
 				return;
 			}
 			ForEachFontRun(font => SelectionFont = change(font));
+			OnTextChanged(EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -255,6 +257,61 @@ namespace Memon
 		}
 
 		/// <summary>
+		/// 選択範囲の段落の配置。
+		/// Mono の SelectionAlignment は、折り返した最初の段落の 2 行目以降に選択の始まりがあると、段落の先頭を
+		/// 1 行目より前まで探して NullReferenceException になるので、そのときは選択の始まりを同じ段落の先頭 (文書の先頭) に移して使います。
+		/// </summary>
+		public new HorizontalAlignment SelectionAlignment
+		{
+			get
+			{
+				HorizontalAlignment alignment = HorizontalAlignment.Left;
+				FromParagraphStart(() => alignment = base.SelectionAlignment);
+				return alignment;
+			}
+			set { FromParagraphStart(() => base.SelectionAlignment = value); }
+		}
+
+		/// <summary>
+		/// 選択の始まりが最初の段落にあれば、選択を文書の先頭からに広げて action を呼び、元の選択に戻します。
+		/// </summary>
+		private void FromParagraphStart(Action action)
+		{
+			int start = SelectionStart;
+			int length = SelectedText.Length;
+			int firstBreak = Text.IndexOf('\n');
+			if (start == 0 || (firstBreak != -1 && firstBreak < start))
+			{
+				action();
+				return;
+			}
+			isMovingSelection = true;
+			try
+			{
+				Select(0, start + length);
+				action();
+			}
+			finally
+			{
+				Select(start, length);
+				isMovingSelection = false;
+			}
+		}
+
+		/// <summary>
+		/// 選択範囲の文字色 (変えると、ChangeFont と同じく TextChanged を起こす)
+		/// </summary>
+		public new Color SelectionColor
+		{
+			get { return base.SelectionColor; }
+			set
+			{
+				base.SelectionColor = value;
+				OnTextChanged(EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
 		/// Mono はハンドルを作る前に変わったフォント・文字色を、ハンドルを作る時に全文へ適用し、
 		/// 読み込んだメモの書式を消してしまう (Windows では書式が残る)。文字があるときはそれを止めます。
 		/// </summary>
@@ -295,16 +352,28 @@ namespace Memon
 		private static readonly Regex unicodeRegex = new Regex(@"(?<!\\)((?:\\\\)*)\\u([0-9]+)\?");
 
 		/// <summary>
+		/// 「\par」(前の「\」は区切った「\」だけ、\pard は含まない)
+		/// </summary>
+		private static readonly Regex parRegex = new Regex(@"(?<!\\)((?:\\\\)*)\\par(?![a-z])");
+
+		/// <summary>
 		/// RTF 形式の内容 (Mono の書き出しを直したもの)。
 		/// 設定する時は、先に選択を外します (Mono は選択範囲を残したまま内容を替えると、描画で古い選択範囲を使って落ちる)。
 		/// また Mono の読み込みは「\uN?」の文字を一文字ずつ入れ、書式の変わり目に一文字だけ入れた文字には前の文字の書式を付けるので、
 		/// 「\uN?」を書式の付く文字 (\'01) として読ませてから、本文のその文字を置き換えます。
+		/// Windows と同じく、RTF でない文字列は ArgumentException にし (呼び出し側が文字列として表示する)、元に戻す履歴を消します
+		/// (Mono は RTF でない文字列も読み、前の内容の履歴を残すので、元に戻すと本文が壊れる)。
 		/// </summary>
 		public new string Rtf
 		{
 			get { return FixMonoRtf(base.Rtf, Text); }
 			set
 			{
+				if (value.Length > 0 && !value.StartsWith("{\\rtf"))
+				{
+					throw new ArgumentException("File format is not valid.");
+				}
+				ClearUndo();
 				Select(0, 0);
 				const BindingFlags Internal = BindingFlags.Instance | BindingFlags.NonPublic;
 				FieldInfo documentField = typeof(TextBoxBase).GetField("document", Internal);
@@ -353,9 +422,53 @@ namespace Memon
 		}
 
 		/// <summary>
+		/// クリップボードの内容を指定の形式で貼り付けます。Mono は他のプログラムの文字列も RTF として渡し、それを RTF として読むと
+		/// 日本語が「?」になるので、RTF の形式でも中身が RTF でなければ文字列として貼り付けます。
+		/// </summary>
+		public new void Paste(DataFormats.Format clipFormat)
+		{
+			if (clipFormat.Name == DataFormats.Rtf && !Convert.ToString(Clipboard.GetData(DataFormats.Rtf)).StartsWith("{\\rtf"))
+			{
+				clipFormat = DataFormats.GetFormat(DataFormats.UnicodeText);
+			}
+			base.Paste(clipFormat);
+		}
+
+		/// <summary>
+		/// Mono はメニューが受けなかった Ctrl+C、Ctrl+X、Ctrl+V、Shift+Insert を自分でコピー、貼り付けするので
+		/// (RTF を直さず、他のプログラムの文字列を化けさせる)、このクラスの Copy、Cut、Paste で行います。
+		/// </summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			if (e.Handled || ReadOnly)
+			{
+				return;
+			}
+			e.Handled = true;
+			switch (e.KeyData)
+			{
+				case Keys.Control | Keys.C:
+					Copy();
+					break;
+				case Keys.Control | Keys.X:
+					Cut();
+					break;
+				case Keys.Control | Keys.V:
+				case Keys.Shift | Keys.Insert:
+					Paste(DataFormats.GetFormat(DataFormats.Rtf));
+					break;
+				default:
+					e.Handled = false;
+					break;
+			}
+		}
+
+		/// <summary>
 		/// Mono の RTF の書き出しは、ASCII 以外の文字を「\'」と文字コードの 16 進 (2 から 4 桁、区切りなし) で書き
-		/// (RTF の「\'」は 2 桁)、最後の行の後にも \par を書くので、読み戻すと日本語が化け、空の行が一つ増える。
-		/// 書き出した文字列 text の文字から各「\'」の桁数を知って「\uN?」に書き換え、最後の \par を除いて返します。
+		/// (RTF の「\'」は 2 桁)、最後の行の後にも (選択範囲では、その終わりが行の最後の書式の並びにあれば) \par を書くので、
+		/// 読み戻すと日本語が化け、空の行が一つ増える。書き出した文字列 text の文字から各「\'」の桁数を知って「\uN?」に書き換え、
+		/// \par が text の改行より多ければ最後の \par を除いて返します。
 		/// (Windows の RTF はそのまま返す)
 		/// </summary>
 		private static string FixMonoRtf(string rtf, string text)
@@ -380,8 +493,13 @@ namespace Memon
 				copied = at = found + escape.Length;
 			}
 			fixedRtf.Append(rtf, copied, rtf.Length - copied);
-			int last = fixedRtf.ToString().LastIndexOf("\\par");
-			return (last == -1 ? fixedRtf : fixedRtf.Remove(last, 4)).ToString();
+			MatchCollection pars = parRegex.Matches(fixedRtf.ToString());
+			if (pars.Count > text.Split('\n').Length - 1)
+			{
+				Match last = pars[pars.Count - 1];
+				fixedRtf.Remove(last.Index + last.Groups[1].Length, 4);
+			}
+			return fixedRtf.ToString();
 		}
 
 		#endregion

@@ -42,7 +42,7 @@ namespace Memon.Tests
 		/// <summary>
 		/// キーを押した時のメッセージ (WM_KEYDOWN 0x100、WM_CHAR 0x102) をコントロールに送ります。
 		/// </summary>
-		private static void Key(Control control, int message, int key)
+		internal static void Key(Control control, int message, int key)
 		{
 			typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)key, IntPtr.Zero) });
 		}
@@ -84,15 +84,24 @@ namespace Memon.Tests
 			RichTextEx editor = F<RichTextEx>(form, "richTextBox");
 			ToolStripComboBox fontName = F<ToolStripComboBox>(form, "toolStripEditComboBoxFontName");
 			string serif = FontFamily.GenericSerif.Name;
+			ToolStripMenuItem save = F<ToolStripMenuItem>(form, "toolStripMenuItemSave");
 			editor.Text = "alpha beta gamma";
+			editor.Focus();
+			editor.Focus();
+			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+			Assert.False(save.Enabled);
 
+			// 書式だけの変更も保存できる
 			editor.Select(0, 5);
 			F<ToolStripButton>(form, "toolStripEditButtonBold").Checked = true;
 			DialogAnswerer.Handle(form, "toolStripEditButtonBold", "ToolStripEditHandler");
+			Assert.True(save.Enabled, "bold");
+			DialogAnswerer.Handle(form, "toolStripMenuItemSave");
 			using (new DialogAnswerer(form, f => { F<ColorDialog>(form, "colorDialog").Color = Color.Red; f.DialogResult = DialogResult.OK; }))
 			{
 				DialogAnswerer.Handle(form, "toolStripEditButtonFontColor", "ToolStripEditHandler");
 			}
+			Assert.True(save.Enabled, "colour");
 			editor.Select(6, 4);
 			fontName.Text = serif;
 			F<ToolStripComboBox>(form, "toolStripEditComboBoxFontSize").Text = "20";
@@ -188,6 +197,7 @@ namespace Memon.Tests
 			MainForm form = OpenFreshMemo(out box);
 			RichTextEx editor = F<RichTextEx>(form, "richTextBox");
 			editor.Text = new string('x', 300);
+			foreach (char c in "typed\r") Key(editor, 0x102, c);
 			DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 			form.listView.LabelEdit = false;
 			editor.Text = "short";
@@ -202,6 +212,9 @@ namespace Memon.Tests
 			editor.Refresh();
 			Application.ThreadException -= record;
 			Assert.Null(error);
+			Assert.Equal("short", editor.Text);
+			// 元に戻すのは開いたメモの入力だけ
+			editor.Undo();
 			Assert.Equal("short", editor.Text);
 			form.Close();
 		}
@@ -355,12 +368,15 @@ namespace Memon.Tests
 			Assert.True(form.Visible);
 
 			// 終了は変更を保存してから閉じる (手動保存の設定では保存するかを確かめる)
+			((RichTextBox)sticky.Controls[0]).SelectedText = "sticky ";
 			F<RichTextEx>(form, "richTextBox").Text = "saved on exit";
 			using (new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
 			{
 				DialogAnswerer.Handle(form, "toolStripContextMenuItemTaskbarExit", "ToolStripContextHandler");
 			}
 			Assert.True(form.IsDisposed);
+			// 編集した付箋が離れる (Deactivate) のは閉じたメインフォームの後
+			DialogAnswerer.Call(sticky, "StickyForm_Deactivate", sticky, EventArgs.Empty);
 			// 閉じたフォームはトレイのアイコンも消す (残すと Mono は終了時のファイナライザで落ちる)
 			Assert.Null(F<NotifyIcon>(form, "notifyIcon").Icon);
 			RichTextBox saved = new RichTextBox();

@@ -82,8 +82,10 @@ namespace Memon.Tests
 		{
 			string folder = NewFolder();
 			string xml = Path.Combine(folder, "old.xml");
+			// 旧形式のメモはプレーンテキスト (RTF ではない) のまま開く
+			string plain = "プレーンテキストのメモ\n二行目";
 			File.WriteAllText(xml, "<Memon version=\"3.0\"><group title=\"g\" icon=\"2\">" +
-				"<memo title=\"m\" icon=\"1\" updated=\"2008/05/01 10:00:00\">old text</memo></group></Memon>");
+				"<memo title=\"m\" icon=\"1\" updated=\"2008/05/01 10:00:00\">" + plain + "</memo></group></Memon>");
 			KeepSettings(() =>
 			{
 				MainForm form = new MainForm();
@@ -117,19 +119,19 @@ namespace Memon.Tests
 					Assert.Contains(Constant.NEW_GROUP + "1", File.ReadAllText(Path.Combine(folder, "box", "box.memon")));
 					string memon = Path.Combine(folder, "old", "old.memon");
 					Assert.EndsWith(" - " + memon, form.Text);
-					Assert.Equal("old text", FirstMemoText(form));
+					Assert.Equal(plain, FirstMemoText(form));
 
 					DialogAnswerer.Handle(form, "toolStripMenuItemSetup");
 					DialogAnswerer.Handle(form, "toolStripMenuItemSave");
 					DialogAnswerer.Handle(form, "toolStripMenuItemClose");
 					string memoFile = Directory.GetFiles(Path.Combine(folder, "old"), "*.memo")[0];
-					Assert.DoesNotContain("old text", File.ReadAllText(memoFile));
+					Assert.DoesNotContain("二行目", File.ReadAllText(memoFile));
 
 					// 最近使ったファイルから開き直す: パスワードを 1 回間違えた後、正しいパスワードで開ける
 					DialogAnswerer.Handle(form, "toolStripMenuItemDummy1");
 					Assert.Equal(2, passwordTries);
 					Assert.Contains(answerer.Seen, s => s.EndsWith(Constant.CAPTION_ERROR_INPUT_DATA));
-					Assert.Equal("old text", FirstMemoText(form));
+					Assert.Equal(plain, FirstMemoText(form));
 					form.Close();
 				}
 			});

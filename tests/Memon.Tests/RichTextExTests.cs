@@ -62,6 +62,52 @@ namespace Memon.Tests
 		}
 
 		[Fact]
+		public void CopiedAndSavedTextKeepsItsLineBreaksAndGainsNoLetters()
+		{
+			Form form = new Form();
+			RichTextEx box = ShowBox(form);
+			// 入力した最後の行の文字を BackSpace で消すと、Mono は最後の行の後に \par を書かない
+			foreach (char c in "one\rtwo\rthree\b") EditSetupJobsTests.Key(box, 0x102, c);
+			box.Rtf = box.Rtf;
+			Assert.Equal("one\ntwo\nthre", box.Text);
+
+			// 後に別の書式が続く、行の中の範囲 (\par なし) と、行末をまたぐ範囲をコピーして貼る
+			box.Text = "ab cd ef\none";
+			box.Select(3, 2);
+			box.SetBold(true);
+			box.Select(0, 4);
+			box.Copy();
+			box.Select(box.TextLength, 0);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			box.Select(6, 5);
+			box.Copy();
+			box.Select(box.TextLength, 0);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			Assert.Equal("ab cd ef\noneab cef\non", box.Text);
+			form.Close();
+		}
+
+		[Fact]
+		public void AlignmentOfAWrappedFirstParagraphIsReadAndSet()
+		{
+			Form form = new Form();
+			RichTextEx box = ShowBox(form);
+			box.Dock = DockStyle.None;
+			box.Width = 80;
+			box.WordWrap = true;
+			box.Text = "one two three four five six\nseven";
+			// 折り返した最初の段落の 2 行目以降 (Mono は段落の先頭を 1 行目より前まで探す)
+			box.Select(20, 0);
+			Assert.Equal(HorizontalAlignment.Left, box.SelectionAlignment);
+			box.SelectionAlignment = HorizontalAlignment.Center;
+			box.Select(0, 0);
+			Assert.Equal(HorizontalAlignment.Center, box.SelectionAlignment);
+			box.Select(29, 0);
+			Assert.Equal(HorizontalAlignment.Left, box.SelectionAlignment);
+			form.Close();
+		}
+
+		[Fact]
 		public void InsertedLinkIsReadBackClickedAndRemoved()
 		{
 			Form form = new Form();

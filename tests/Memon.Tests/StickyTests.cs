@@ -65,11 +65,16 @@ namespace Memon.Tests
 			form.isUpdatedXmlNode = false;
 			box.SelectionStart = box.TextLength;
 			box.SelectedText = " world";
+			// Ctrl+V で他のプログラムの文字列を貼る (Mono は文字列も RTF として渡す)
+			DataObject outside = new DataObject(DataFormats.UnicodeText, " 東京");
+			outside.SetData(DataFormats.Rtf, " 東京");
+			Clipboard.SetDataObject(outside);
+			typeof(Control).GetMethod("OnKeyDown", Any).Invoke(box, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
 
 			Assert.True(form.isUpdatedXmlNode);
 			RichTextBox saved = new RichTextBox();
 			saved.Rtf = form.LoadMemoFileInBox("a.memo");
-			Assert.Equal("Hello bold world", saved.Text.Trim());
+			Assert.Equal("Hello bold world 東京", saved.Text.Trim());
 			// 付箋はメモの書式のまま表示し、書き戻す
 			saved.Select(6, 4);
 			Assert.True(saved.SelectionFont.Bold);
@@ -79,7 +84,7 @@ namespace Memon.Tests
 			// 付箋から離れると、メインフォームで開いている同じメモも開き直す
 			typeof(StickyForm).GetMethod("StickyForm_Deactivate", Any).Invoke(sticky, new object[] { sticky, EventArgs.Empty });
 			RichTextBox main = (RichTextBox)typeof(MainForm).GetField("richTextBox", Any).GetValue(form);
-			Assert.Equal("Hello bold world", main.Text.Trim());
+			Assert.Equal("Hello bold world 東京", main.Text.Trim());
 
 			// メインフォームで保存した内容は、付箋の更新で付箋に反映される
 			form.SaveMemoFileInBox("a.memo", @"{\rtf1\ansi Changed}");

@@ -86,8 +86,8 @@ namespace Memon.Tests
 					s.checkBoxUseRegularExpression.Checked = regex;
 					s.checkBoxDistinguishBigAndSmallString.Checked = matchCase;
 					s.checkBoxSearchPerWord.Checked = word;
+					// Mono の TextUpdate が起きない変え方 (BackSpace、Delete、貼り付け) で入れる
 					s.comboBoxSearchString.Text = text;
-					DialogAnswerer.Call(s.comboBoxSearchString, "OnTextUpdate", EventArgs.Empty);
 					Click(s, lower ? "buttonSearchLower" : "buttonSearchUpper");
 				}
 				else f.Close();
@@ -118,6 +118,9 @@ namespace Memon.Tests
 			answerer.Seen.Clear();
 			Find("apple", true);
 			Assert.Contains("検索終了", string.Join("|", answerer.Seen));
+			// 空の検索文字列では検索しない (前の検索文字列を使わない)
+			Editor.Select(3, 0);
+			Assert.Equal(Tuple.Create(3, 0), Find("", true));
 			// 単語単位: 語の中の一致を飛ばして、検索方向の次の一致へ進む
 			Editor.Text = "The concatenate cat sat; CAT and Cat.";
 			Editor.Select(0, 0);

@@ -135,12 +135,13 @@ namespace Memon
 
 		/// <summary>
 		/// 付箋から離れる時、編集したメモがメインフォームで開かれていれば開き直します。
+		/// (終了で閉じる時は、先に閉じたメインフォームでは開き直さない)
 		/// </summary>
 		private void StickyForm_Deactivate(object sender, EventArgs e)
 		{
 			bool wasEdited = isEdited;
 			isEdited = false;
-			if (wasEdited && memoNode == mainForm.currentMemoNode)
+			if (wasEdited && memoNode == mainForm.currentMemoNode && !mainForm.IsDisposed)
 			{
 				mainForm.OpenMemo();
 			}
