@@ -441,7 +441,7 @@ namespace Memon
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);
-			if (e.Handled || ReadOnly)
+			if (e.Handled)
 			{
 				return;
 			}
