@@ -424,12 +424,22 @@ namespace Memon
 		/// <summary>
 		/// クリップボードの内容を指定の形式で貼り付けます。Mono は他のプログラムの文字列も RTF として渡し、それを RTF として読むと
 		/// 日本語が「?」になるので、RTF の形式でも中身が RTF でなければ文字列として貼り付けます。
+		/// また Mono は改行 (\par) のある RTF の最初の段落だけをカーソルの位置に入れ、残りを次の行の先頭に入れる (行を分けない) ので、
+		/// 先にカーソルの位置で行を分けておきます (行全体の選択を改行に置き換えると Mono は落ちるので、選択範囲を消してから)。
 		/// </summary>
 		public new void Paste(DataFormats.Format clipFormat)
 		{
-			if (clipFormat.Name == DataFormats.Rtf && !Convert.ToString(Clipboard.GetData(DataFormats.Rtf)).StartsWith("{\\rtf"))
+			string rtf = Convert.ToString(Clipboard.GetData(DataFormats.Rtf));
+			if (clipFormat.Name == DataFormats.Rtf && !rtf.StartsWith("{\\rtf"))
 			{
 				clipFormat = DataFormats.GetFormat(DataFormats.UnicodeText);
+			}
+			else if (clipFormat.Name == DataFormats.Rtf && parRegex.IsMatch(rtf)
+				&& typeof(RichTextBox).GetField("rtf_cursor_x", BindingFlags.Instance | BindingFlags.NonPublic) != null)
+			{
+				SelectedText = "";
+				SelectedText = "\n";
+				Select(SelectionStart - 1, 0);
 			}
 			base.Paste(clipFormat);
 		}

@@ -84,6 +84,17 @@ namespace Memon.Tests
 			box.Select(box.TextLength, 0);
 			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
 			Assert.Equal("ab cd ef\noneab cef\non", box.Text);
+
+			// 行末をまたぐ範囲を行の途中と、途中の行の終わりに貼ると、カーソルの位置で行が分かれる。選んだ行全体にも貼れる
+			box.Select(1, 0);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			box.Select(13, 0);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			box.Focus();
+			box.Select(19, 9);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			box.Rtf = box.Rtf;
+			Assert.Equal("aef\nonb cd efef\non\nef\non\non", box.Text);
 			form.Close();
 		}
 
