@@ -429,17 +429,19 @@ namespace Memon
 		/// </summary>
 		public new void Paste(DataFormats.Format clipFormat)
 		{
-			string rtf = Convert.ToString(Clipboard.GetData(DataFormats.Rtf));
-			if (clipFormat.Name == DataFormats.Rtf && !rtf.StartsWith("{\\rtf"))
+			if (clipFormat.Name == DataFormats.Rtf)
 			{
-				clipFormat = DataFormats.GetFormat(DataFormats.UnicodeText);
-			}
-			else if (clipFormat.Name == DataFormats.Rtf && parRegex.IsMatch(rtf)
-				&& typeof(RichTextBox).GetField("rtf_cursor_x", BindingFlags.Instance | BindingFlags.NonPublic) != null)
-			{
-				SelectedText = "";
-				SelectedText = "\n";
-				Select(SelectionStart - 1, 0);
+				string rtf = Convert.ToString(Clipboard.GetData(DataFormats.Rtf));
+				if (!rtf.StartsWith("{\\rtf"))
+				{
+					clipFormat = DataFormats.GetFormat(DataFormats.UnicodeText);
+				}
+				else if (parRegex.IsMatch(rtf) && typeof(RichTextBox).GetField("rtf_cursor_x", BindingFlags.Instance | BindingFlags.NonPublic) != null)
+				{
+					SelectedText = "";
+					SelectedText = "\n";
+					Select(SelectionStart - 1, 0);
+				}
 			}
 			base.Paste(clipFormat);
 		}
