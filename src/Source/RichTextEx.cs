@@ -425,7 +425,8 @@ namespace Memon
 		/// クリップボードの内容を指定の形式で貼り付けます。Mono は他のプログラムの文字列も RTF として渡し、それを RTF として読むと
 		/// 日本語が「?」になるので、RTF の形式でも中身が RTF でなければ文字列として貼り付けます。
 		/// また Mono は改行 (\par) のある RTF の最初の段落だけをカーソルの位置に入れ、残りを次の行の先頭に入れる (行を分けない) ので、
-		/// 先にカーソルの位置で行を分けておきます (行全体の選択を改行に置き換えると Mono は落ちるので、選択範囲を消してから)。
+		/// 先にカーソルの後に文字があればその位置で行を分けておきます (行全体の選択を改行に置き換えると Mono は落ちるので、選択範囲を消してから。
+		/// 末尾で分けると、\par で終わる RTF を空の最後の行の前に入れる時に Mono は落ちます)。Mono は分けた改行の元に戻す記録を古い位置で戻すので、Mono の RTF の貼り付けと同じく記録を残しません。
 		/// </summary>
 		public new void Paste(DataFormats.Format clipFormat)
 		{
@@ -439,8 +440,14 @@ namespace Memon
 				else if (parRegex.IsMatch(rtf) && typeof(RichTextBox).GetField("rtf_cursor_x", BindingFlags.Instance | BindingFlags.NonPublic) != null)
 				{
 					SelectedText = "";
-					SelectedText = "\n";
-					Select(SelectionStart - 1, 0);
+					if (SelectionStart < TextLength)
+					{
+						SelectedText = "\n";
+						Select(SelectionStart - 1, 0);
+					}
+					base.Paste(clipFormat);
+					ClearUndo();
+					return;
 				}
 			}
 			base.Paste(clipFormat);

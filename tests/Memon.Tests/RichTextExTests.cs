@@ -95,6 +95,15 @@ namespace Memon.Tests
 			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
 			box.Rtf = box.Rtf;
 			Assert.Equal("aef\nonb cd efef\non\nef\non\non", box.Text);
+
+			// 改行ごとコピーした行を末尾に貼っても落ちず、元に戻す記録は残らない
+			box.Select(0, 4);
+			box.Copy();
+			box.Select(box.TextLength, 0);
+			box.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+			Assert.False(box.CanUndo);
+			box.Rtf = box.Rtf;
+			Assert.Equal("aef\nonb cd efef\non\nef\non\nonaef\n", box.Text);
 			form.Close();
 		}
 
