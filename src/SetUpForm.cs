@@ -1883,6 +1883,7 @@ namespace Memon
 			if (checkBoxEncrypt.Checked)
 			{
 				textBoxPasswd.Enabled = true;
+				textBoxPasswd_TextChanged(sender, e);
 			}
 			else
 			{
@@ -1954,7 +1955,7 @@ namespace Memon
 		/// <param name="e">イベント引数</param>
 		private void SetUpForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (checkBoxEncrypt.Checked && (isButtonOKClicked || DialogResult == DialogResult.OK))
+			if (checkBoxEncrypt.Checked && DialogResult == DialogResult.OK)
 			{
 				if (textBoxPasswd == null || textBoxPasswd.Text.Length < 8)
 				{

@@ -24,7 +24,7 @@ namespace Memon.Tests
 				((CheckBox)DialogAnswerer.Field(setUp, "checkBoxEncrypt")).Checked = true;
 				((TextBox)DialogAnswerer.Field(setUp, "textBoxPasswd")).Text = "password1";
 				((TextBox)DialogAnswerer.Field(setUp, "textBoxConfirmPasswd")).Text = "password1";
-				DialogAnswerer.Call(setUp, "buttonOK_Click", setUp, EventArgs.Empty);
+				setUp.DialogResult = DialogResult.OK;
 				DialogAnswerer.Call(setUp, "SetUpForm_FormClosing", setUp, new FormClosingEventArgs(CloseReason.UserClosing, false));
 				Assert.True(setUp.UpdateMemonNode(doc));
 
