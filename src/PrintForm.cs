@@ -482,8 +482,13 @@ namespace Memon
         }
         private void UpdatePaperSource()
         {
-            printDocument.DefaultPageSettings.PaperSource.SourceName =
-                (string)comboBoxPaperSource.SelectedItem;
+            foreach (PaperSource paperSource in printDocument.PrinterSettings.PaperSources)
+            {
+                if (paperSource.SourceName == (string)comboBoxPaperSource.SelectedItem)
+                {
+                    printDocument.DefaultPageSettings.PaperSource = paperSource;
+                }
+            }
         }
         /// <summary>
         /// 余白（左）の値をPrintDocumentクラスに合わせます。
@@ -1026,12 +1031,13 @@ namespace Memon
             }
 
             // ---描画エリアが文字サイズより小さいこと---
-            if (drawArea_Height < fontSize)
+            if (drawArea_Height < fontSize &&
+                numericUpDownFontSize.Value != Convert.ToInt32(richTextBoxFont.Size))
             {
                 // ---フォントサイズを変更したテキストボックスのフォントを再取得---
                 numericUpDownFontSize.Value = Convert.ToInt32(richTextBoxFont.Size);
                 fontSize = (float)numericUpDownFontSize.Value * shrinkPercent;
-                getTotalPageNumber(g, drawArea, shrinkPercent);
+                return getTotalPageNumber(g, drawArea, shrinkPercent);
             }
 
             // ---フォント設定をする---
@@ -1070,6 +1076,11 @@ namespace Memon
             
                 g.MeasureString(notPrintText, printFont, drawSize, stringFormat,
                                 out lineFilled, out linesFilled);
+                // --- 描画エリアに一文字も入らないときは、そこまでのページ数を返す。
+                if (lineFilled == 0)
+                {
+                    return totalPageNumber;
+                }
             }
         }
 
@@ -1153,7 +1164,7 @@ namespace Memon
                 try
                 {
                     int number = Convert.ToInt32(textBoxCurrentPageNumber.Text);
-                    if (number > totalPageNumber)
+                    if (number < 1 || number > totalPageNumber)
                     {
                         throw(new Exception());
                     }

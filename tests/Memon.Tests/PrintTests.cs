@@ -113,6 +113,17 @@ namespace Memon.Tests
 				Call(form, "printDocument_EndPrint", null, new PrintEventArgs());
 			}
 			Assert.Equal("True", new Config().GetValue(Constant.PRINT_RADIOBUTTONPRINTNOTLANDSCAPECHECKED));
+
+			// 余白が広く、印刷のフォントもテキストボックスのフォントも 1 行入らないときは空の 1 ページ
+			using (PrintForm form = new PrintForm(new Config(), new Font(FontFamily.GenericSansSerif, 72)))
+			{
+				((NumericUpDown)Field(form, "numericUpDownFontSize")).Value = 72;
+				((NumericUpDown)Field(form, "numericUpDownMarginTop")).Value = 130;
+				Call(form, "numericUpDownMarginTop_Leave", null, EventArgs.Empty);
+				((NumericUpDown)Field(form, "numericUpDownMarginBottom")).Value = 130;
+				Call(form, "numericUpDownMarginBottom_Leave", null, EventArgs.Empty);
+				Assert.Equal(1, PrintedPages(form, 3));
+			}
 		}
 	}
 }
