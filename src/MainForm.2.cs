@@ -171,8 +171,8 @@ namespace Memon
 				}
 				
 				SortOrder order = SortOrder.Ascending;
-				XmlNode sort = currentGroupNode.Attributes.GetNamedItem(Constant.SORT);
-				XmlNode sortedColumn = currentGroupNode.Attributes.GetNamedItem(Constant.SORTED_COLUMN);
+				XmlNode sort = currentGroupNode?.Attributes.GetNamedItem(Constant.SORT);
+				XmlNode sortedColumn = currentGroupNode?.Attributes.GetNamedItem(Constant.SORTED_COLUMN);
 
 				int sortedColumnIndex = 0;
 				if (sort != null && sortedColumn != null)

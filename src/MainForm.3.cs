@@ -29,6 +29,7 @@ namespace Memon
                 // 背景色をグラデーションに設定
                 LinearGradientBrush linearGradientBrush = new LinearGradientBrush(visibleClientBounds, SystemColors.Control, SystemColors.ControlLightLight, LinearGradientMode.Horizontal);
                 e.Graphics.FillRectangle(linearGradientBrush, visibleClientBounds);
+                linearGradientBrush.Dispose();
 
                 Font font = new Font(this.Font.SystemFontName, 8f);
                 SolidBrush solidBrush = new SolidBrush(Color.Black);
@@ -49,15 +50,15 @@ namespace Memon
                 text = text + "　重要度：" + importance;
                 if (importance == "★★★")
                 {
-                    solidBrush = new SolidBrush(Color.Red);
+                    solidBrush.Color = Color.Red;
                 }
                 if (importance == "★★")
                 {
-                    solidBrush = new SolidBrush(Color.Green);
+                    solidBrush.Color = Color.Green;
                 }
                 if (importance == "★")
                 {
-                    solidBrush = new SolidBrush(Color.Blue);
+                    solidBrush.Color = Color.Blue;
                 }
 
                 // タグを表示
@@ -65,6 +66,8 @@ namespace Memon
                 if (tagNode != null) text = text + "　タグ：" + tagNode.Value;
 
                 e.Graphics.DrawString(text, font, solidBrush, 1f, 1f);
+                font.Dispose();
+                solidBrush.Dispose();
             }
         }
 
@@ -1129,7 +1132,7 @@ namespace Memon
             // 選択されたテキストの文字色の有無を確認
             if (this.richTextBox.SelectionColor.IsEmpty)
             {
-                this.config.GetValue(Constant.SETUP_EDITVIEW_FONTCOLOR);
+                this.toolStripEditButtonFontColor.SetColor(ToolStripButtonEx.ButtonType.FontColor, Color.FromArgb(Convert.ToInt32(this.config.GetValue(Constant.SETUP_EDITVIEW_FONTCOLOR))));
             }
             else
             {
@@ -1317,7 +1320,7 @@ namespace Memon
                 }
 
                 // 「すべてのメモ」を選択時の制御
-                if (this.treeView.SelectedNode == this.treeView.TopNode)
+                if (this.treeView.SelectedNode == this.treeView.Nodes[0])
                 {
                     this.ChangeCutEnabled(false);
                     this.ChangeCopyEnabled(false);

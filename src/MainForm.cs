@@ -38,6 +38,7 @@ namespace Memon
                 }
                 // メモ貼り付け
                 ArrayList arrayItemName = new ArrayList();
+                string focusedItemName = null;
                 foreach (XmlNode xmlMemoNode in copiedXmlMemoNodes)
                 {
                     string titleOri = xmlMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
@@ -81,7 +82,11 @@ namespace Memon
                     }
                     currentMemoNode = CreateXmlMemoNode(title, icon, iconType, text, created, updated, backColor, type);
                     currentGroupNode.InsertBefore(currentMemoNode, currentGroupNode.FirstChild);
-                    arrayItemName.Add(titleOri);
+                    arrayItemName.Add(title);
+                    if (titleOri == focusedListViewTitle)
+                    {
+                        focusedItemName = title;
+                    }
                 }
                 RepaintListView(treeView.SelectedNode);
                 listView.Focus();
@@ -91,7 +96,7 @@ namespace Memon
                     if (Index != -1)
                     {
                         listView.Items[Index].Selected = true;
-                        if (itemName == focusedListViewTitle)
+                        if (itemName == focusedItemName)
                         {
                             listView.Items[Index].Focused = true;
                         }
@@ -127,7 +132,7 @@ namespace Memon
             if (copiedXmlGroupNode != null)
             {
                 string title = copiedXmlGroupNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                if (treeView.SelectedNode.FullPath.StartsWith(copiedTreeNodeFullPath))
+                if ((treeView.SelectedNode.FullPath + treeView.PathSeparator).StartsWith(copiedTreeNodeFullPath + treeView.PathSeparator))
                 {
                     MessageBoxEx.Show(this, Constant.MESSAGE_NOT_COPY_GROUP(title), Constant.CAPTION_ERROR_COPY_GROUP, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -212,7 +217,7 @@ namespace Memon
                 else if (childXmlNode.Name.Equals(Constant.MEMO))
                 {
                     string titleOri = childXmlNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                    string text = ComputeMD5Hash(titleOri + DateTime.Now.Ticks.ToString()) + ".memo";
+                    string text = ComputeMD5Hash(titleOri + Guid.NewGuid().ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + childXmlNode.InnerText;
                     string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + text;
                     File.Copy(srcPath, destPath, true);
@@ -261,6 +266,13 @@ namespace Memon
                         XmlNode xmlDuplicatedMemoNode = GetDuplicatedMemoNode(title, targetGroupNode);
                         targetGroupNode.RemoveChild(xmlDuplicatedMemoNode);
                     }
+                    string icon = childXmlNode.Attributes.GetNamedItem(Constant.ICON).Value;
+                    string iconType = Constant.ICONTYPE_STANDARD;
+                    XmlNode xmlAttrIconType = childXmlNode.Attributes.GetNamedItem(Constant.ICONTYPE);
+                    if (xmlAttrIconType != null)
+                    {
+                        iconType = xmlAttrIconType.Value;
+                    }
                     string created = childXmlNode.Attributes.GetNamedItem(Constant.CREATED).Value;
                     string updated = childXmlNode.Attributes.GetNamedItem(Constant.UPDATED).Value;
                     string type = null;
@@ -275,7 +287,7 @@ namespace Memon
                     {
                         backColor = xmlAttrBackColor.Value;
                     }
-                    string text = ComputeMD5Hash(title + DateTime.Now.Ticks.ToString()) + ".memo";
+                    string text = ComputeMD5Hash(title + Guid.NewGuid().ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + childXmlNode.InnerText;
                     string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + text;
                     File.Copy(srcPath, destPath, true);
@@ -285,7 +297,7 @@ namespace Memon
                     {
                         File.Copy(srcTempPath, destTempPath);
                     }
-                    XmlNode xmlMemoNode = this.CreateXmlMemoNode(title, "1", Constant.ICONTYPE_STANDARD, text, created, updated, backColor, type);
+                    XmlNode xmlMemoNode = this.CreateXmlMemoNode(title, icon, iconType, text, created, updated, backColor, type);
                     targetGroupNode.AppendChild(xmlMemoNode);
                 }
                 else if (Constant.GROUP == childXmlNode.Name)
@@ -300,6 +312,7 @@ namespace Memon
                     else
                     {
                         XmlNode cloneXmlNode = childXmlNode.CloneNode(true);
+                        ChangePasteMemoFileReference(cloneXmlNode);
                         targetGroupNode.AppendChild(cloneXmlNode);
                     }
                 }
@@ -414,6 +427,7 @@ namespace Memon
                 // 印刷ダイアログのタイトルに選択しているメモの情報を渡す
                 pf.SetMemoInfo(this.currentMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value, this.richTextBox.Text);
                 pf.ShowDialog();
+                pf.Dispose();
             }
         }
         /// <summary>
@@ -490,7 +504,16 @@ namespace Memon
                     // 正規表現を使用する場合
                     if (this.searchForm.checkBoxUseRegularExpression.Checked)
                     {
-                        Regex regex = new Regex(searchForm.GetSearchString(), isClickedSearchLowerButton ? RegexOptions.None : RegexOptions.RightToLeft);
+                        Regex regex;
+                        try
+                        {
+                            regex = new Regex(searchForm.GetSearchString(), isClickedSearchLowerButton ? RegexOptions.None : RegexOptions.RightToLeft);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBoxEx.Show(this, Constant.MESSAGE_INVALID_REGEX(ex.Message), Constant.CAPTION_ERROR_INPUT_DATA, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         Match match = regex.Match(richTextBox.Text, isClickedSearchLowerButton ? richTextBox.SelectionStart + richTextBox.SelectionLength : richTextBox.SelectionStart);
                         indexMatched = match.Success ? match.Index : -1;
                         lengthMatched = match.Length;
@@ -677,7 +700,9 @@ namespace Memon
             {
                 rtb.Text = value;
             }
-            return rtb.Text;
+            string text = rtb.Text;
+            rtb.Dispose();
+            return text;
         }
         private bool DoSearch(string searchString, string title, string text, string created, string updated, string importance, string tag)
         {

@@ -196,7 +196,7 @@ namespace Memon
 				{
 					toolStripEditButtonBold.Checked=true;
 				}
-				else if ( (font_style & FontStyle.Italic) == FontStyle.Italic )
+				if ( (font_style & FontStyle.Italic) == FontStyle.Italic )
 				{
 					toolStripEditButtonItalic.Checked=true;
 				}

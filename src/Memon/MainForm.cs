@@ -145,7 +145,7 @@ namespace Memon
 
                 // バイト配列からテキストに変換し、RichTextBoxに貼る
                 string pureText = GetCode(bytes).GetString(bytes);
-                string contentFileName = ComputeMD5Hash(memoTitle + DateTime.Now.Ticks.ToString()) + ".memo";
+                string contentFileName = ComputeMD5Hash(memoTitle + Guid.NewGuid().ToString()) + ".memo";
                 XmlNode newXmlMemoNode = this.CreateXmlMemoNode(memoTitle, "1", Constant.ICONTYPE_STANDARD, contentFileName, null, null, null, null);
                 selectedGroupNode.InsertBefore(newXmlMemoNode, selectedGroupNode.FirstChild);
 
@@ -491,6 +491,10 @@ namespace Memon
                 // RTF以外の形式の場合もあるので、その場合はそのまま値を返す。
                 return LoadMemoFileInBox(fileName);
             }
+            finally
+            {
+                rtfBox.Dispose();
+            }
         }
 
         /// <summary>
@@ -561,7 +565,7 @@ namespace Memon
                     XmlNode rootNode = this.doc.DocumentElement;
 
                     // ツリービュー状態をXMLに保存する
-                    this.SaveExpandTreeNodeStatus(doc.DocumentElement, this.treeView.TopNode);
+                    this.SaveExpandTreeNodeStatus(doc.DocumentElement, this.treeView.Nodes[0]);
 
                     // 現在の状態を保存材料のXMLドキュメントに反映させる
                     if (this.treeView.SelectedNode != null)
@@ -890,7 +894,7 @@ namespace Memon
                     if (this.SaveMemoFile(fileName))
                     {
                         this.fileName = fileName;
-                        this.treeView.TopNode.Text = "[ " + GetMemoFileName(fileName) + " ]";
+                        this.treeView.Nodes[0].Text = "[ " + GetMemoFileName(fileName) + " ]";
                         this.Text = Application.ProductName + " - " + fileName;
                         AppendRecentlyMemoFile(fileName);
                         UpdateMemuItemRecentlyMemoFile(this.toolStripMenuItemRecentlyMemoFile);

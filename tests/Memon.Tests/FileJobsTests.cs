@@ -157,9 +157,23 @@ namespace Memon.Tests
 				{
 					Start(form);
 					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemoFile");
+					TreeNode root = form.treeView.Nodes[0];
+					for (int i = 0; i < 4; i++)
+					{
+						form.treeView.SelectedNode = root;
+						DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewGroup");
+						form.treeView.LabelEdit = false;
+					}
+					form.treeView.SelectedNode = root;
 					DialogAnswerer.Handle(form, "toolStripMenuItemCreateNewMemo");
 					form.listView.LabelEdit = false;
 					editor.Text = "first text";
+					// 木を下へスクロールしてあっても、名前を付けて保存で名前が変わるのはルート
+					form.ClientSize = new Size(500, 120);
+					Application.DoEvents();
+					form.treeView.TopNode = root.LastNode;
+					Application.DoEvents();
+					Assert.NotSame(root, form.treeView.TopNode);
 
 					// 名前を付けて保存: 新しい名前のファイルと、日時付きのバックアップ フォルダ (まだ無いフォルダに作る)
 					string copy = Path.Combine(folder, "box", "copy.memon");
@@ -167,6 +181,8 @@ namespace Memon.Tests
 					DialogAnswerer.Handle(form, "toolStripMenuItemSaveAs");
 					Assert.True(File.Exists(copy));
 					Assert.EndsWith(" - " + copy, form.Text);
+					Assert.Equal("[ copy ]", root.Text);
+					Assert.Equal(Constant.NEW_GROUP + "4", root.LastNode.Text);
 					string backup = Assert.Single(Directory.GetDirectories(backups));
 					Assert.StartsWith("~copy", Path.GetFileName(backup));
 					Assert.True(File.Exists(Path.Combine(backup, "copy.memon")));

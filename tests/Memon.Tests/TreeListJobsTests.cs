@@ -225,6 +225,20 @@ namespace Memon.Tests
 				Assert.NotNull(Xml(form, "/*/group[@title='A']/group[@title='B']"));
 				Assert.Equal(2, root.Nodes.Count);
 				Assert.Null(b.TreeView);
+
+				// グループ A を、別の A を持つグループ C へ上書き貼り付け: 中のグループ B のメモは別のファイルになる
+				NewGroup(form, root, "C");
+				TreeNode c = form.treeView.SelectedNode;
+				NewGroup(form, c, "A");
+				form.treeView.SelectedNode = root.FirstNode;
+				form.treeView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
+				form.treeView.SelectedNode = c;
+				form.treeView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+				XmlNode pasted = Xml(form, "/*/group[@title='C']/group[@title='A']/group[@title='B']/memo");
+				Assert.NotNull(pasted);
+				Assert.NotEqual(Xml(form, "/*/group[@title='A']/group[@title='B']/memo").InnerText, pasted.InnerText);
 				form.Close();
 			}
 		}

@@ -129,6 +129,10 @@ namespace Memon.Tests
 			Editor.Text = "cat concatenate";
 			Editor.Select(15, 0);
 			Assert.Equal(Tuple.Create(0, 3), Find("cat", false, word: true));
+			// 正しくない正規表現は入力エラーを示し、選択を変えない
+			answerer.Seen.Clear();
+			Assert.Equal(Tuple.Create(0, 3), Find("(cat", true, regex: true));
+			Assert.Contains(Constant.CAPTION_ERROR_INPUT_DATA, string.Join("|", answerer.Seen));
 		}
 
 		[Fact]

@@ -340,7 +340,7 @@ namespace Memon
             {
                 if (File.Exists(Application.StartupPath + "/" + Application.ProductName + ".chm"))
                 {
-                    Help.ShowHelp(this, Application.ProductName + ".chm");
+                    Help.ShowHelp(this, Application.StartupPath + "/" + Application.ProductName + ".chm");
                 }
                 else
                 {

@@ -43,7 +43,7 @@ namespace Memon
                 else if (childXmlNode.Name.Equals(Constant.MEMO))
                 {
                     string memoName = childXmlNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                    string md5HashFileName = ComputeMD5Hash(memoName + DateTime.Now.Ticks.ToString()) + ".memo";
+                    string md5HashFileName = ComputeMD5Hash(memoName + Guid.NewGuid().ToString()) + ".memo";
 
                     StreamWriter sw = new StreamWriter(memoBoxFolderPath + Constant.FILE_PATH_SEPARATOR + md5HashFileName,
                                                        false,
@@ -375,7 +375,16 @@ namespace Memon
 								+ "データによっては正しく開けない可能性があります。\n無視して開きますか？";
 							break;
 						}
+						else if (Convert.ToInt32(fileVersions[i]) < Convert.ToInt32(applcationVersions[i]))
+						{
+							break;
+						}
 					}
+				}
+				else
+				{
+					message = "このメモファイルには、バージョン情報が存在しません。\n"
+							+ "データによっては正しく開けない可能性があります。\n無視して開きますか？";
 				}
 			}
 			catch (NullReferenceException)
@@ -448,7 +457,7 @@ namespace Memon
             // ルートしか存在しない時
             if (currentGroup.Length == 1)
             {
-                return treeView.TopNode;
+                return treeView.Nodes[0];
             }
 
             foreach (TreeNode childTreeNode in parentTreeNode.Nodes)
@@ -936,13 +945,14 @@ namespace Memon
 
                     ImageConverter converter = new ImageConverter();
                     Bitmap bitmap = new Bitmap((Image)icon);
+                    icon.Dispose();
                     byte[] bytes = (byte[])converter.ConvertTo(bitmap, typeof(byte[]));
                     string iconTag = Convert.ToBase64String(bytes);
 
                     string iconId = CreateIconID(bytes);
 
                     // アイコンをImageListに追加して、変更
-                    imageListMemo.Images.Add(iconId, icon);
+                    imageListMemo.Images.Add(iconId, bitmap);
                     int iconIndex = imageListMemo.Images.IndexOfKey(iconId);
                     foreach (ListViewItem item in listView.SelectedItems)
                     {
@@ -991,13 +1001,14 @@ namespace Memon
 
                     ImageConverter converter = new ImageConverter();
                     Bitmap bitmap = new Bitmap((Image)icon);
+                    icon.Dispose();
                     byte[] bytes = (byte[])converter.ConvertTo(bitmap, typeof(byte[]));
                     string iconTag = Convert.ToBase64String(bytes);
 
                     string iconId = CreateIconID(bytes);
 
                     // アイコンをImageListに追加して、変更
-                    imageListGroup.Images.Add(iconId, icon);
+                    imageListGroup.Images.Add(iconId, bitmap);
                     int iconIndex = imageListGroup.Images.IndexOfKey(iconId);
 
                     treeView.SelectedNode.ImageIndex = iconIndex;

@@ -30,7 +30,7 @@ namespace Memon
                 {
                     if (e.Data.GetDataPresent(typeof(TreeNode)))
                     {
-                        if (NodeOver.FullPath.StartsWith(currentTreeNode.FullPath))
+                        if ((NodeOver.FullPath + treeView.PathSeparator).StartsWith(currentTreeNode.FullPath + treeView.PathSeparator))
                         {
                             e.Effect = DragDropEffects.None;
                         }
@@ -113,7 +113,10 @@ namespace Memon
             g.FillPolygon(Brushes.Black, leftArrow);
             g.FillPolygon(Brushes.Black, rightArrow);
 
-            g.DrawLine(new Pen(Color.Black, 2), new Point(x1, NodeOver.Bounds.Top), new Point(x2, NodeOver.Bounds.Top));
+            Pen pen = new Pen(Color.Black, 2);
+            g.DrawLine(pen, new Point(x1, NodeOver.Bounds.Top), new Point(x2, NodeOver.Bounds.Top));
+            pen.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
@@ -157,7 +160,10 @@ namespace Memon
             g.FillPolygon(Brushes.Black, leftArrow);
             g.FillPolygon(Brushes.Black, rightArrow);
 
-            g.DrawLine(new Pen(Color.Black, 2), new Point(x1, NodeOver.Bounds.Bottom), new Point(x2, NodeOver.Bounds.Bottom));
+            Pen pen = new Pen(Color.Black, 2);
+            g.DrawLine(pen, new Point(x1, NodeOver.Bounds.Bottom), new Point(x2, NodeOver.Bounds.Bottom));
+            pen.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
@@ -192,7 +198,10 @@ namespace Memon
             g.FillPolygon(Brushes.Black, leftArrow);
             g.FillPolygon(Brushes.Black, rightArrow);
 
-            g.DrawLine(new Pen(Color.Black, 2), new Point(x1, NodeOver.Bounds.Top), new Point(x2, NodeOver.Bounds.Top));
+            Pen pen = new Pen(Color.Black, 2);
+            g.DrawLine(pen, new Point(x1, NodeOver.Bounds.Top), new Point(x2, NodeOver.Bounds.Top));
+            pen.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
@@ -215,6 +224,7 @@ namespace Memon
 
             this.Refresh();
             g.FillPolygon(Brushes.Black, arrow);
+            g.Dispose();
         }
 
         #endregion

@@ -127,8 +127,8 @@ namespace Memon
                     lastVersion = client.DownloadString(Constant.LATEST_MEMON_PORTABLE_VERSION_URL);
                 }
 
-                int softVer = Convert.ToInt32(softVersion.Replace(".", ""));
-                int lastVer = Convert.ToInt32(lastVersion.Replace(".", ""));
+                Version softVer = new Version(softVersion);
+                Version lastVer = new Version(lastVersion);
 
                 if (softVer == lastVer) {
                     MessageBoxEx.Show(this, "最新バージョンのV" + lastVersion + "をご利用中です。",
@@ -379,9 +379,11 @@ namespace Memon
         {
             try {
                 IDataObject tmpClipObj = Clipboard.GetDataObject();
-                Clipboard.SetData(DataFormats.Bitmap, Image.FromFile(imagePath));
-                richTextBox.Paste();
-                Clipboard.SetDataObject(tmpClipObj);
+                using (Image image = Image.FromFile(imagePath)) {
+                    Clipboard.SetData(DataFormats.Bitmap, image);
+                    richTextBox.Paste();
+                    Clipboard.SetDataObject(tmpClipObj);
+                }
             }
             catch (System.Exception) {
                 MessageBoxEx.Show(this, "未対応のファイル形式です。", Constant.CAPTION_ERROR,
@@ -412,7 +414,9 @@ namespace Memon
                 if (SaveMemoFile(fileName)) {
                     statusBar.Text = "自動保存完了";
                 }
-                statusBar.Text = tmp;
+                else {
+                    statusBar.Text = tmp;
+                }
             }
         }
 
