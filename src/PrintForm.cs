@@ -1036,7 +1036,6 @@ namespace Memon
             {
                 // ---フォントサイズを変更したテキストボックスのフォントを再取得---
                 numericUpDownFontSize.Value = Convert.ToInt32(richTextBoxFont.Size);
-                fontSize = (float)numericUpDownFontSize.Value * shrinkPercent;
                 return getTotalPageNumber(g, drawArea, shrinkPercent);
             }
 
