@@ -502,8 +502,8 @@ namespace Memon
                 hardMarginX;
             if (appendedLeftMargin < 0)
             {
-                appendedLeftMargin = hardMarginX;
-                numericUpDownMarginLeft.Value = ConvertInchToMillimeter(appendedLeftMargin);
+                appendedLeftMargin = 0;
+                numericUpDownMarginLeft.Value = ConvertInchToMillimeter(hardMarginX);
             }
             printDocument.DefaultPageSettings.Margins.Left = appendedLeftMargin;
         }
@@ -516,8 +516,8 @@ namespace Memon
                 hardMarginY;
             if (appendedTopMargin < 0)
             {
-                appendedTopMargin = hardMarginY;
-                numericUpDownMarginTop.Value = ConvertInchToMillimeter(appendedTopMargin);
+                appendedTopMargin = 0;
+                numericUpDownMarginTop.Value = ConvertInchToMillimeter(hardMarginY);
             }
             printDocument.DefaultPageSettings.Margins.Top = appendedTopMargin;
         }
@@ -530,8 +530,8 @@ namespace Memon
                 hardMarginX;
             if (appendedRightMargin < 0)
             {
-                appendedRightMargin = hardMarginX;
-                numericUpDownMarginRight.Value = ConvertInchToMillimeter(appendedRightMargin);
+                appendedRightMargin = 0;
+                numericUpDownMarginRight.Value = ConvertInchToMillimeter(hardMarginX);
             }
             printDocument.DefaultPageSettings.Margins.Right = appendedRightMargin;
         }
@@ -544,8 +544,8 @@ namespace Memon
                 hardMarginY;
             if (appendedBottomMargin < 0)
             {
-                appendedBottomMargin = hardMarginY;
-                numericUpDownMarginBottom.Value = ConvertInchToMillimeter(appendedBottomMargin);
+                appendedBottomMargin = 0;
+                numericUpDownMarginBottom.Value = ConvertInchToMillimeter(hardMarginY);
             }
             printDocument.DefaultPageSettings.Margins.Bottom = appendedBottomMargin;
         }
@@ -705,9 +705,9 @@ namespace Memon
                 paperWidth = tempHeight;
             }
 
-            e.Graphics.FillRectangle(new SolidBrush(Color.White),
+            e.Graphics.FillRectangle(Brushes.White,
                 paperOffsetX, paperOffsetY, paperWidth, paperHeight);
-            e.Graphics.DrawRectangle(new Pen(Color.Black),
+            e.Graphics.DrawRectangle(Pens.Black,
                 paperOffsetX, paperOffsetY, paperWidth, paperHeight);
             
             float hardMarginX = previewshrinkPercent *
@@ -731,7 +731,7 @@ namespace Memon
             previewDrawArea.Width = paperWidth - (marginLeft + marginRight);
             previewDrawArea.Height = paperHeight - (marginTop + marginBottom);
 
-            e.Graphics.DrawRectangle(new Pen(Color.Gray), previewDrawArea.X, 
+            e.Graphics.DrawRectangle(Pens.Gray, previewDrawArea.X, 
                 previewDrawArea.Y, previewDrawArea.Width, previewDrawArea.Height);
 
             // ---印刷する総ページ数の取得（印刷と同じ大きさで数える）---
@@ -862,6 +862,9 @@ namespace Memon
                 // ---文字数を数えている間に全ての文字を数え終わった場合は処理を抜ける---
                 if (notPrintText.Length == 0)
                 {
+                    printFont.Dispose();
+                    printBrush.Dispose();
+                    stringFormat.Dispose();
                     return;
                 }
 
@@ -870,6 +873,9 @@ namespace Memon
             }
 
             g.DrawString(notPrintText.Substring(0, linesFilled), printFont, printBrush, drawArea, stringFormat);
+            printFont.Dispose();
+            printBrush.Dispose();
+            stringFormat.Dispose();
         }
 
         /// <summary>
@@ -902,6 +908,7 @@ namespace Memon
             
             string headerText = GetFormattedText(headerFormat, currentPageNumber);
             g.DrawString(headerText, font, brush, areaRectangle, stringFormat);
+            stringFormat.Dispose();
         }
         
         /// <summary>
@@ -936,6 +943,7 @@ namespace Memon
 
             string footerText = GetFormattedText(footerFormat, currentPageNumber);
             g.DrawString(footerText, font, brush, areaRectangle, stringFormat);
+            stringFormat.Dispose();
         }
 
         /// <summary>
@@ -1067,9 +1075,13 @@ namespace Memon
                     // --- メモのテキストが一文字もないときは 1 を返す。
                     if (text.Length == 0)
                     {
+                        printFont.Dispose();
+                        stringFormat.Dispose();
                         return 1;
                     }
                     // --- 文字数を数えている間に全ての文字を数え終わった場合はページ数を返す。
+                    printFont.Dispose();
+                    stringFormat.Dispose();
                     return totalPageNumber - 1;
                 }
             
@@ -1078,6 +1090,8 @@ namespace Memon
                 // --- 描画エリアに一文字も入らないときは、そこまでのページ数を返す。
                 if (lineFilled == 0)
                 {
+                    printFont.Dispose();
+                    stringFormat.Dispose();
                     return totalPageNumber;
                 }
             }
