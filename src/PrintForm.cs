@@ -1072,16 +1072,14 @@ namespace Memon
                 notPrintText = text.Substring(charactersFilled);
                 if (notPrintText.Length == 0)
                 {
+                    printFont.Dispose();
+                    stringFormat.Dispose();
                     // --- メモのテキストが一文字もないときは 1 を返す。
                     if (text.Length == 0)
                     {
-                        printFont.Dispose();
-                        stringFormat.Dispose();
                         return 1;
                     }
                     // --- 文字数を数えている間に全ての文字を数え終わった場合はページ数を返す。
-                    printFont.Dispose();
-                    stringFormat.Dispose();
                     return totalPageNumber - 1;
                 }
             
