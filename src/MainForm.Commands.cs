@@ -840,7 +840,7 @@ namespace Memon
 
         private void treeView_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            treeView.DoDragDrop((TreeNode)e.Item, DragDropEffects.Move);
+            treeView.DoDragDrop(e.Item, DragDropEffects.Move);
         }
 
         private void treeView_DragEnter(object sender, DragEventArgs e)

@@ -677,7 +677,7 @@ namespace Memon
         /// </summary>
         private void listView_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            treeView.DoDragDrop((ListViewItem)e.Item, DragDropEffects.Move);
+            treeView.DoDragDrop(e.Item, DragDropEffects.Move);
         }
 
         #endregion

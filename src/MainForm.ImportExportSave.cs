@@ -67,9 +67,9 @@ namespace Memon
                 XmlNode tmpGroupNode = this.currentGroupNode;
 
                 // 何階層分生成するかをカウント
-                string[] w = subFolderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
-                string[] w2 = folderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
-                int hierarchical = w.Length - w2.Length + 1;
+                string[] subFolderNames = subFolderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
+                string[] folderNames = folderPath.Split(Constant.FILE_PATH_SEPARATOR[0]);
+                int hierarchical = subFolderNames.Length - folderNames.Length + 1;
 
                 // 生成してある階層に同名のグループ名がない場合は
                 // 新規にグループノードを生成
@@ -79,7 +79,7 @@ namespace Memon
                     foreach (XmlNode node in tmpGroupNode.ChildNodes)
                     {
                         // カレントグループの子フォルダに同名フォルダがあればグループを生成しない
-                        if (node.Name == Constant.GROUP && node.Attributes.GetNamedItem(Constant.TITLE).Value == w[((w2.Length - 1) + j)])
+                        if (node.Name == Constant.GROUP && node.Attributes.GetNamedItem(Constant.TITLE).Value == subFolderNames[((folderNames.Length - 1) + j)])
                         {
                             isCreated = true;
                             tmpGroupNode = node;
@@ -90,7 +90,7 @@ namespace Memon
                     // カレントグループの子フォルダに同名フォルダがない場合はグループを生成
                     if (!isCreated)
                     {
-                        selectedGroupNode = this.CreateXmlGroupNode(w[((w2.Length - 1) + j)], "1", "true");
+                        selectedGroupNode = this.CreateXmlGroupNode(subFolderNames[((folderNames.Length - 1) + j)], "1", "true");
                         tmpGroupNode.AppendChild(selectedGroupNode);
                         tmpGroupNode = selectedGroupNode;
                     }
@@ -224,7 +224,7 @@ namespace Memon
 
                 if (b1 == 27)
                 {
-                    if (b2 >= MAPSIZE)
+                    if (b2 >= 0x80)
                     {
                         Debug.WriteLine("文字列にASCII以上の文字コードが見つかったので、ASCII形式だと判定した");
                         return Encoding.ASCII;
@@ -308,13 +308,13 @@ namespace Memon
                 byte b1 = byts[i];
                 byte b2 = byts[i + 1];
 
-                if ((0xC0 <= b1 && b1 <= 0xDF) && (MAPSIZE <= b2 && b2 <= 0xBF))
+                if ((0xC0 <= b1 && b1 <= 0xDF) && (0x80 <= b2 && b2 <= 0xBF))
                 {
                     utf8Counter += 2;
                     i++;
                 }
-                else if ((len - 2) > i && (0xE0 <= b1 && b1 <= 0xEF) && (MAPSIZE <= b2 && b2 <= 0xBF) &&
-                    (MAPSIZE <= byts[i + 2] && byts[i + 2] <= 0xBF))
+                else if ((len - 2) > i && (0xE0 <= b1 && b1 <= 0xEF) && (0x80 <= b2 && b2 <= 0xBF) &&
+                    (0x80 <= byts[i + 2] && byts[i + 2] <= 0xBF))
                 {
                     utf8Counter += 3;
                     i += 2;
@@ -570,15 +570,15 @@ namespace Memon
                     // 現在の状態を保存材料のXMLドキュメントに反映させる
                     if (this.treeView.SelectedNode != null)
                     {
-                        XmlAttribute x = this.doc.CreateAttribute(Constant.CURRENT_GROUP);
-                        x.Value = this.treeView.SelectedNode.FullPath.Replace(this.treeView.PathSeparator, Constant.FILE_PATH_SEPARATOR);
-                        rootNode.Attributes.SetNamedItem(x);
+                        XmlAttribute currentGroupAttribute = this.doc.CreateAttribute(Constant.CURRENT_GROUP);
+                        currentGroupAttribute.Value = this.treeView.SelectedNode.FullPath.Replace(this.treeView.PathSeparator, Constant.FILE_PATH_SEPARATOR);
+                        rootNode.Attributes.SetNamedItem(currentGroupAttribute);
 
                         if (currentMemoNode != null)
                         {
-                            XmlAttribute y = this.doc.CreateAttribute(Constant.CURRENT_MEMO);
-                            y.Value = this.currentMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                            rootNode.Attributes.SetNamedItem(y);
+                            XmlAttribute currentMemoAttribute = this.doc.CreateAttribute(Constant.CURRENT_MEMO);
+                            currentMemoAttribute.Value = this.currentMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
+                            rootNode.Attributes.SetNamedItem(currentMemoAttribute);
                         }
                         else if (this.doc.DocumentElement.Attributes.GetNamedItem(Constant.CURRENT_MEMO) != null)
                         {
@@ -994,8 +994,8 @@ namespace Memon
                 foreach (string backUpFile in backUpFiles)
                 {
                     DirectoryInfo di = new DirectoryInfo(backUpFile);
-                    string o = Path.GetFileNameWithoutExtension(fileName);
-                    if (di.Name.Contains(o) && di.Name.IndexOf("~") == 0)
+                    string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
+                    if (di.Name.Contains(fileNameWithoutExtension) && di.Name.IndexOf("~") == 0)
                     {
                         // バックアップ先フォルダはファイル日時順になるようにキーに登録
                         sl.Add(di.CreationTime.ToFileTime(), di.FullName);

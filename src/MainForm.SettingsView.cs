@@ -451,7 +451,7 @@ namespace Memon
 			item.BackColor = menuStrip.BackColor;
 			for	( int i=0;i<item.DropDownItems.Count;i++ )
 			{
-				((ToolStripItem)item.DropDownItems[i]).BackColor = menuStrip.BackColor;
+				item.DropDownItems[i].BackColor = menuStrip.BackColor;
 				if	( item.DropDownItems[i] is ToolStripMenuItem )
 				{
 					changeMenuItemBackColor((ToolStripMenuItem)item.DropDownItems[i]);
@@ -465,7 +465,7 @@ namespace Memon
 			for	( int i=0;i<item.DropDownItems.Count;i++ )
 			{
 
-				((ToolStripItem)item.DropDownItems[i]).ForeColor = menuStrip.ForeColor;
+				item.DropDownItems[i].ForeColor = menuStrip.ForeColor;
 				if	( item.DropDownItems[i] is ToolStripMenuItem )
 				{
 					changeMenuItemForeColor((ToolStripMenuItem)item.DropDownItems[i]);
@@ -480,7 +480,7 @@ namespace Memon
 
 			if	( formLocation.IsEmpty )
 			{
-				if	( (int)this.WindowState == (int)FormWindowState.Normal )
+				if	( this.WindowState == FormWindowState.Normal )
 				{
 					config.Append("formX",Convert.ToString(this.Location.X));
 					config.Append("formY",Convert.ToString(this.Location.Y));
@@ -495,7 +495,7 @@ namespace Memon
 			// フォームのサイズを保持していたらそれを、していなかったらフォームのサイズを格納する
 			if	( formSize.IsEmpty )
 			{
-				if ( (int)this.WindowState == (int)FormWindowState.Normal )
+				if ( this.WindowState == FormWindowState.Normal )
 				{
 					config.Append("formWidth",Convert.ToString(this.Width));
 					config.Append("formHeight",Convert.ToString(this.Height));
@@ -697,7 +697,7 @@ namespace Memon
 		/// <param name="digits">小数点以下の桁数</param>
 		private double RoundOff(double roundValue, int digits)
 		{
-			double safety = Math.Pow(10.0,(double)digits);
+			double safety = Math.Pow(10.0,digits);
 			return (Math.Floor(roundValue*safety+0.5)/safety);
 		}
 

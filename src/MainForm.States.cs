@@ -1096,7 +1096,7 @@ namespace Memon
             // メモで選択されたフォント名を表示
             if (this.richTextBox.SelectionFont != null)
             {
-                this.toolStripEditComboBoxFontName.ComboBox.Text = (string)this.richTextBox.SelectionFont.Name;
+                this.toolStripEditComboBoxFontName.ComboBox.Text = this.richTextBox.SelectionFont.Name;
 
                 // メモで選択されたサイズを表示
                 if (this.CheckSelectedRtf("\\fs", 2, this.richTextBox))

@@ -109,7 +109,7 @@ namespace Memon
 
 								string imgKey = this.CreateIconID(bytes);
 								this.imageListMemo.Images.Add(imgKey, img);
-								int imageIndex = (int) this.imageListMemo.Images.IndexOfKey(imgKey);
+								int imageIndex = this.imageListMemo.Images.IndexOfKey(imgKey);
 
 								item = new ListViewItem(title, imageIndex);
 							}
@@ -435,8 +435,8 @@ namespace Memon
 		/// <param name="recentlyMemoFile"></param>
 		private void AppendRecentlyMemoFile(string recentlyMemoFile)
 		{
-			ArrayList rectlyMemoFileArray = new ArrayList();
-			rectlyMemoFileArray.Add(recentlyMemoFile);
+			ArrayList recentlyMemoFileArray = new ArrayList();
+			recentlyMemoFileArray.Add(recentlyMemoFile);
 			for (int i = 1; i <= 5; i++)
 			{
 				string configRecentlyMemoFile = config.GetValue("recentlyMemoFile" + Convert.ToString(i));
@@ -444,21 +444,21 @@ namespace Memon
 				{
 					if(recentlyMemoFile != configRecentlyMemoFile)
 					{
-						rectlyMemoFileArray.Add(config.GetValue("recentlyMemoFile" + Convert.ToString(i)));
+						recentlyMemoFileArray.Add(config.GetValue("recentlyMemoFile" + Convert.ToString(i)));
 					}
 				}
 			}
 
 			// リストの個数を確認し、5ファイルを以上だった場合は、一番古いリストを削除
-			if (rectlyMemoFileArray.Count >= 6)
+			if (recentlyMemoFileArray.Count >= 6)
 			{
-				rectlyMemoFileArray.RemoveAt(5);
+				recentlyMemoFileArray.RemoveAt(5);
 			}
 
-			for (int i = 0; i < rectlyMemoFileArray.Count; i++)
+			for (int i = 0; i < recentlyMemoFileArray.Count; i++)
 			{
 				string key = "recentlyMemoFile" + Convert.ToString(i + 1);
-				string value = (string) rectlyMemoFileArray[i];
+				string value = (string) recentlyMemoFileArray[i];
 
 				config.Append(key, value);
 			}
@@ -472,7 +472,7 @@ namespace Memon
 		/// <param name="recentlyMemoFile"></param>
 		private void RemoveRecentlyMemoFile(string recentlyMemoFile)
 		{
-			ArrayList rectlyMemoFileArray = new ArrayList();
+			ArrayList recentlyMemoFileArray = new ArrayList();
 			for (int i = 1; i <= 5; i++)
 			{
 				string key = "recentlyMemoFile" + Convert.ToString(i);
@@ -481,7 +481,7 @@ namespace Memon
 				{
 					if(configRecentlyMemoFile != recentlyMemoFile)
 					{
-						rectlyMemoFileArray.Add(config.GetValue(key));
+						recentlyMemoFileArray.Add(config.GetValue(key));
 					}
 				}
 			}
@@ -496,9 +496,9 @@ namespace Memon
 				}
 			}
 
-			for (int i = 1; i <= rectlyMemoFileArray.Count; i++)
+			for (int i = 1; i <= recentlyMemoFileArray.Count; i++)
 			{
-				config.Append("recentlyMemoFile" + Convert.ToString(i), (string) rectlyMemoFileArray[i-1]);
+				config.Append("recentlyMemoFile" + Convert.ToString(i), (string) recentlyMemoFileArray[i-1]);
 			}
 			config.Save();
 		}
@@ -662,7 +662,7 @@ namespace Memon
 					            
 						string imgKey = this.CreateIconID(bytes);
 						this.imageListGroup.Images.Add(imgKey, img);
-						int imageIndex = (int) this.imageListGroup.Images.IndexOfKey(imgKey);
+						int imageIndex = this.imageListGroup.Images.IndexOfKey(imgKey);
 
 						treeNode = new TreeNode(groupTitle, imageIndex, imageIndex);
 					}
