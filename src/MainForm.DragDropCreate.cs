@@ -1061,16 +1061,16 @@ namespace Memon
                 return null;
             }
 
-            String filePath = Path.GetDirectoryName(fileName) + Constant.FILE_PATH_SEPARATOR + Path.GetFileNameWithoutExtension(fileName);
+            String memoBoxFolderPath = Path.GetDirectoryName(fileName) + Constant.FILE_PATH_SEPARATOR + Path.GetFileNameWithoutExtension(fileName);
 
-            Directory.CreateDirectory(filePath);
-            ConvertMemoFile(doc.DocumentElement, filePath);
+            Directory.CreateDirectory(memoBoxFolderPath);
+            ConvertMemoFile(doc.DocumentElement, memoBoxFolderPath);
 
-            String newFileFlPath = filePath + Constant.FILE_PATH_SEPARATOR + Path.GetFileNameWithoutExtension(filePath) + ".memon";
+            String newFilePath = memoBoxFolderPath + Constant.FILE_PATH_SEPARATOR + Path.GetFileNameWithoutExtension(memoBoxFolderPath) + ".memon";
 
-            doc.Save(newFileFlPath);
+            doc.Save(newFilePath);
 
-            return newFileFlPath;
+            return newFilePath;
         }
 		#endregion
 	}

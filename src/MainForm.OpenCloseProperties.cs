@@ -964,13 +964,13 @@ namespace Memon
                     {
                         XmlNode node = GetXmlMemoNodeFromListViewItem(item);
 
-                        XmlAttribute attribute = doc.CreateAttribute(Constant.ICON);
-                        attribute.Value = iconTag;
-                        node.Attributes.Append(attribute);
+                        XmlAttribute iconAttribute = doc.CreateAttribute(Constant.ICON);
+                        iconAttribute.Value = iconTag;
+                        node.Attributes.Append(iconAttribute);
 
-                        XmlAttribute attribute2 = doc.CreateAttribute(Constant.ICONTYPE);
-                        attribute2.Value = Constant.ICONTYPE_CUSTOM;
-                        node.Attributes.Append(attribute2);
+                        XmlAttribute iconTypeAttribute = doc.CreateAttribute(Constant.ICONTYPE);
+                        iconTypeAttribute.Value = Constant.ICONTYPE_CUSTOM;
+                        node.Attributes.Append(iconTypeAttribute);
                     }
 
                     isUpdatedXmlNode = true;
@@ -1014,13 +1014,13 @@ namespace Memon
                     treeView.SelectedNode.ImageIndex = iconIndex;
                     treeView.SelectedNode.SelectedImageIndex = iconIndex;
 
-                    XmlAttribute attribute = doc.CreateAttribute(Constant.ICON);
-                    attribute.Value = iconTag;
-                    currentGroupNode.Attributes.Append(attribute);
+                    XmlAttribute iconAttribute = doc.CreateAttribute(Constant.ICON);
+                    iconAttribute.Value = iconTag;
+                    currentGroupNode.Attributes.Append(iconAttribute);
 
-                    XmlAttribute attribute2 = doc.CreateAttribute(Constant.ICONTYPE);
-                    attribute2.Value = Constant.ICONTYPE_CUSTOM;
-                    currentGroupNode.Attributes.Append(attribute2);
+                    XmlAttribute iconTypeAttribute = doc.CreateAttribute(Constant.ICONTYPE);
+                    iconTypeAttribute.Value = Constant.ICONTYPE_CUSTOM;
+                    currentGroupNode.Attributes.Append(iconTypeAttribute);
 
                     isUpdatedXmlNode = true;
                     ChangeSaveEnabled(true);
@@ -1059,13 +1059,13 @@ namespace Memon
             {
                 XmlNode node = GetXmlMemoNodeFromListViewItem(item);
 
-                XmlAttribute attribute = doc.CreateAttribute(Constant.ICON);
-                attribute.Value = Convert.ToString(iconIndex);
-                node.Attributes.Append(attribute);
+                XmlAttribute iconAttribute = doc.CreateAttribute(Constant.ICON);
+                iconAttribute.Value = Convert.ToString(iconIndex);
+                node.Attributes.Append(iconAttribute);
 
-                XmlAttribute attribute2 = doc.CreateAttribute(Constant.ICONTYPE);
-                attribute2.Value = Constant.ICONTYPE_STANDARD;
-                node.Attributes.Append(attribute2);
+                XmlAttribute iconTypeAttribute = doc.CreateAttribute(Constant.ICONTYPE);
+                iconTypeAttribute.Value = Constant.ICONTYPE_STANDARD;
+                node.Attributes.Append(iconTypeAttribute);
             }
 
             isUpdatedXmlNode = true;
@@ -1083,13 +1083,13 @@ namespace Memon
             treeView.SelectedNode.ImageIndex = selectedIconIndex + 1;
             treeView.SelectedNode.SelectedImageIndex = selectedIconIndex;
 
-            XmlAttribute attribute = doc.CreateAttribute(Constant.ICON);
-            attribute.Value = Convert.ToString(selectedIconIndex);
-            currentGroupNode.Attributes.Append(attribute);
+            XmlAttribute iconAttribute = doc.CreateAttribute(Constant.ICON);
+            iconAttribute.Value = Convert.ToString(selectedIconIndex);
+            currentGroupNode.Attributes.Append(iconAttribute);
 
-            XmlAttribute attribute2 = doc.CreateAttribute(Constant.ICONTYPE);
-            attribute2.Value = Constant.ICONTYPE_STANDARD;
-            currentGroupNode.Attributes.Append(attribute2);
+            XmlAttribute iconTypeAttribute = doc.CreateAttribute(Constant.ICONTYPE);
+            iconTypeAttribute.Value = Constant.ICONTYPE_STANDARD;
+            currentGroupNode.Attributes.Append(iconTypeAttribute);
 
             isUpdatedXmlNode = true;
             ChangeSaveEnabled(true);

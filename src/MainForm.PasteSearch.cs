@@ -70,9 +70,9 @@ namespace Memon
                     {
                         type = xmlAttrType.Value;
                     }
-                    string text = ComputeMD5Hash(title + DateTime.Now.Ticks.ToString()) + ".memo";
+                    string memoFileName = ComputeMD5Hash(title + DateTime.Now.Ticks.ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + xmlMemoNode.InnerText;
-                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + text;
+                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + memoFileName;
                     File.Copy(srcPath, destPath, true);
                     string srcTempPath = Path.ChangeExtension(srcPath, "tmp");
                     string destTempPath = Path.ChangeExtension(destPath, "tmp");
@@ -80,7 +80,7 @@ namespace Memon
                     {
                         File.Copy(srcTempPath, destTempPath);
                     }
-                    currentMemoNode = CreateXmlMemoNode(title, icon, iconType, text, created, updated, backColor, type);
+                    currentMemoNode = CreateXmlMemoNode(title, icon, iconType, memoFileName, created, updated, backColor, type);
                     currentGroupNode.InsertBefore(currentMemoNode, currentGroupNode.FirstChild);
                     arrayItemName.Add(title);
                     if (titleOri == focusedListViewTitle)
@@ -115,10 +115,10 @@ namespace Memon
                     xmlMemoNode.ParentNode.RemoveChild(xmlMemoNode);
 
                     // 付箋を削除する
-                    string cre = xmlMemoNode.Attributes.GetNamedItem(Constant.CREATED).Value;
-                    string mstitle = xmlMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                    StickyForm sf = stickyManager.GetStickyFromCreated(cre, mstitle);
-                    stickyManager.RemoveSticky(sf);
+                    string created = xmlMemoNode.Attributes.GetNamedItem(Constant.CREATED).Value;
+                    string title = xmlMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
+                    StickyForm stickyForm = stickyManager.GetStickyFromCreated(created, title);
+                    stickyManager.RemoveSticky(stickyForm);
                 }
                 copiedXmlMemoNodes = null;
                 editMode = EditMode.EDIT_MODE_NONE;
@@ -217,9 +217,9 @@ namespace Memon
                 else if (childXmlNode.Name.Equals(Constant.MEMO))
                 {
                     string titleOri = childXmlNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                    string text = ComputeMD5Hash(titleOri + Guid.NewGuid().ToString()) + ".memo";
+                    string memoFileName = ComputeMD5Hash(titleOri + Guid.NewGuid().ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + childXmlNode.InnerText;
-                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + text;
+                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + memoFileName;
                     File.Copy(srcPath, destPath, true);
                     string srcTempPath = Path.ChangeExtension(srcPath, "tmp");
                     string destTempPath = Path.ChangeExtension(destPath, "tmp");
@@ -227,7 +227,7 @@ namespace Memon
                     {
                         File.Copy(srcTempPath, destTempPath);
                     }
-                    childXmlNode.InnerText = text;
+                    childXmlNode.InnerText = memoFileName;
                 }
             }
         }
@@ -287,9 +287,9 @@ namespace Memon
                     {
                         backColor = xmlAttrBackColor.Value;
                     }
-                    string text = ComputeMD5Hash(title + Guid.NewGuid().ToString()) + ".memo";
+                    string memoFileName = ComputeMD5Hash(title + Guid.NewGuid().ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + childXmlNode.InnerText;
-                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + text;
+                    string destPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + memoFileName;
                     File.Copy(srcPath, destPath, true);
                     string srcTempPath = Path.ChangeExtension(srcPath, "tmp");
                     string destTempPath = Path.ChangeExtension(destPath, "tmp");
@@ -297,7 +297,7 @@ namespace Memon
                     {
                         File.Copy(srcTempPath, destTempPath);
                     }
-                    XmlNode xmlMemoNode = this.CreateXmlMemoNode(title, icon, iconType, text, created, updated, backColor, type);
+                    XmlNode xmlMemoNode = this.CreateXmlMemoNode(title, icon, iconType, memoFileName, created, updated, backColor, type);
                     targetGroupNode.AppendChild(xmlMemoNode);
                 }
                 else if (Constant.GROUP == childXmlNode.Name)

@@ -670,12 +670,12 @@ namespace Memon
 					{
 						// Iconの読み込み時に、1か値が0以下の場合2にしていたが、
 						// アップデートアイコンを追加する関係で、2以下の場合2にするする修正
-						int icon2 = Convert.ToInt32(iconValue);
-						if(icon2 < 2 || icon2 > this.imageListGroup.Images.Count-1)
+						int iconIndex = Convert.ToInt32(iconValue);
+						if(iconIndex < 2 || iconIndex > this.imageListGroup.Images.Count-1)
 						{
-							icon2 = 2;
+							iconIndex = 2;
 						}
-						treeNode = new TreeNode(groupTitle, icon2+1, icon2);
+						treeNode = new TreeNode(groupTitle, iconIndex+1, iconIndex);
 					}
 					parentTreeNode.Nodes.Add(treeNode);
 					this.RepaintTreeView(node, treeNode);
