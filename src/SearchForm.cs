@@ -379,7 +379,7 @@ namespace Memon
 		}
 		#endregion
 		
-        #region プライベートメソッド
+        #region イベント
         
         /// <summary>
         /// 検索文字列コンボボックスのキーが押された際に発生するイベントです。
@@ -394,9 +394,6 @@ namespace Memon
             this.comboBoxSearchString.DroppedDown = true;
           }
         }
-        #endregion
-
-        #region イベント
 
 		/// <summary>
         /// 検索文字列コンボボックスが更新された際に発生するイベントです。
