@@ -68,7 +68,7 @@ namespace Memon
                     XmlNode xmlAttrType = xmlMemoNode.Attributes.GetNamedItem("type");
                     if (xmlAttrType != null)
                     {
-                        type = xmlAttrType.Value;
+                        type = "sticky" == xmlAttrType.Value ? "normal" : xmlAttrType.Value;
                     }
                     string memoFileName = ComputeMD5Hash(title + DateTime.Now.Ticks.ToString()) + ".memo";
                     string srcPath = memoBoxPath + Constant.FILE_PATH_SEPARATOR + xmlMemoNode.InnerText;
@@ -279,7 +279,7 @@ namespace Memon
                     XmlNode xmlAttrType = childXmlNode.Attributes.GetNamedItem("type");
                     if (xmlAttrType != null)
                     {
-                        type = xmlAttrType.Value;
+                        type = "sticky" == xmlAttrType.Value ? "normal" : xmlAttrType.Value;
                     }
                     string backColor = null;
                     XmlNode xmlAttrBackColor = childXmlNode.Attributes.GetNamedItem("backColor");

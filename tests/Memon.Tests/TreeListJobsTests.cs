@@ -181,7 +181,7 @@ namespace Memon.Tests
 			MainForm form = new MainForm();
 			using (new DialogAnswerer(form, f => f.DialogResult = DialogResult.Yes))
 			{
-				OpenFresh(form);
+				string memoFile = OpenFresh(form);
 				TreeNode root = form.treeView.Nodes[0];
 				NewGroup(form, root, "A");
 				NewGroup(form, root, "B");
@@ -239,6 +239,22 @@ namespace Memon.Tests
 				XmlNode pasted = Xml(form, "/*/group[@title='C']/group[@title='A']/group[@title='B']/memo");
 				Assert.NotNull(pasted);
 				Assert.NotEqual(Xml(form, "/*/group[@title='A']/group[@title='B']/memo").InnerText, pasted.InnerText);
+
+				// 付箋のメモ M をグループ C へコピー: 貼り付けたメモは付箋でなく、保存したファイルはまた開ける
+				form.treeView.SelectedNode = root.FirstNode;
+				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
+				Application.DoEvents();
+				((ToolStripButton)DialogAnswerer.Field(form, "toolStripEditButtonSticky")).Checked = true;
+				DialogAnswerer.Handle(form, "toolStripEditButtonSticky", "ToolStripEditHandler");
+				form.listView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
+				form.treeView.SelectedNode = c;
+				form.listView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+				DialogAnswerer.Handle(form, "toolStripMenuItemSave");
+				Call(form, "Open", memoFile);
+				Assert.Equal("normal", Xml(form, "/*/group[@title='C']/memo[@title='M']/@type").Value);
+				Assert.Equal("sticky", Xml(form, "/*/group[@title='A']/memo[@title='M']/@type").Value);
 				form.Close();
 			}
 		}
