@@ -361,11 +361,13 @@ namespace Memon
                 if (toolStripEditButtonSticky.Checked) {
                     ShowSticky();
                     toolStripMenuItemShowSticky.Checked = true;
+                    toolStripButtonShowSticky.Checked = true;
                     toolStripEditButtonSticky.Checked = true;
                 }
                 else {
                     HideSticky();
                     toolStripMenuItemShowSticky.Checked = false;
+                    toolStripButtonShowSticky.Checked = false;
                     toolStripEditButtonSticky.Checked = false;
                 }
             }

@@ -117,7 +117,7 @@ namespace Memon
                     // 付箋を削除する
                     string created = xmlMemoNode.Attributes.GetNamedItem(Constant.CREATED).Value;
                     string title = xmlMemoNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-                    StickyForm stickyForm = stickyManager.GetStickyFromCreated(created, title);
+                    StickyForm stickyForm = "sticky" == xmlMemoNode.Attributes.GetNamedItem(Constant.TYPE)?.Value ? stickyManager.GetStickyFromCreated(created, title) : null;
                     stickyManager.RemoveSticky(stickyForm);
                 }
                 copiedXmlMemoNodes = null;

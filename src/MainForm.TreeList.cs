@@ -45,7 +45,7 @@ namespace Memon
 					// 付箋として存在していたらそいつを削除
 					string created = selectedNode.Attributes.GetNamedItem(Constant.CREATED).Value;
 					string title = selectedNode.Attributes.GetNamedItem(Constant.TITLE).Value;
-					StickyForm sticky = stickyManager.GetStickyFromCreated(created, title);
+					StickyForm sticky = "sticky" == selectedNode.Attributes.GetNamedItem(Constant.TYPE)?.Value ? stickyManager.GetStickyFromCreated(created, title) : null;
 					if (sticky != null)
 					{
 						stickyManager.RemoveSticky(sticky);

@@ -244,6 +244,7 @@ namespace Memon.Tests
 				form.treeView.SelectedNode = root.FirstNode;
 				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
 				Application.DoEvents();
+				((ToolStripButton)DialogAnswerer.Field(form, "toolStripButtonShowSticky")).Checked = false;
 				((ToolStripButton)DialogAnswerer.Field(form, "toolStripEditButtonSticky")).Checked = true;
 				DialogAnswerer.Handle(form, "toolStripEditButtonSticky", "ToolStripEditHandler");
 				form.listView.Focus();
@@ -255,6 +256,28 @@ namespace Memon.Tests
 				Call(form, "Open", memoFile);
 				Assert.Equal("normal", Xml(form, "/*/group[@title='C']/memo[@title='M']/@type").Value);
 				Assert.Equal("sticky", Xml(form, "/*/group[@title='A']/memo[@title='M']/@type").Value);
+				// エディタで付箋にしたメモは開き直しても表示される。コピーを切り取り・削除しても元の付箋は残り、元の付箋を消せる
+				StickyForm sticky = StickyManager.GetStickyManagerInstance().GetStickyFromCreated(Xml(form, "/*/group[@title='A']/memo[@title='M']/@created").Value, "M");
+				Assert.True(sticky.Visible);
+				root = form.treeView.Nodes[0];
+				form.treeView.SelectedNode = root.LastNode;
+				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
+				form.listView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemCut");
+				form.treeView.SelectedNode = root;
+				form.listView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+				Assert.Contains(sticky, StickyManager.GetStickyList().ToArray());
+				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
+				Assert.Null(Xml(form, "/*/memo[@title='M']"));
+				Assert.Contains(sticky, StickyManager.GetStickyList().ToArray());
+				form.treeView.SelectedNode = root.FirstNode;
+				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
+				Application.DoEvents();
+				((ToolStripButton)DialogAnswerer.Field(form, "toolStripEditButtonSticky")).Checked = false;
+				DialogAnswerer.Handle(form, "toolStripEditButtonSticky", "ToolStripEditHandler");
+				Assert.Equal("normal", Xml(form, "/*/group[@title='A']/memo[@title='M']/@type").Value);
+				Assert.True(sticky.IsDisposed);
 				form.Close();
 			}
 		}
