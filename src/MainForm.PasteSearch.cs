@@ -228,6 +228,11 @@ namespace Memon
                         File.Copy(srcTempPath, destTempPath);
                     }
                     childXmlNode.InnerText = memoFileName;
+                    XmlNode xmlAttrType = childXmlNode.Attributes.GetNamedItem("type");
+                    if (xmlAttrType != null && "sticky" == xmlAttrType.Value)
+                    {
+                        xmlAttrType.Value = "normal";
+                    }
                 }
             }
         }

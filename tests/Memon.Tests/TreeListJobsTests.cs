@@ -271,6 +271,19 @@ namespace Memon.Tests
 				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
 				Assert.Null(Xml(form, "/*/memo[@title='M']"));
 				Assert.Contains(sticky, StickyManager.GetStickyList().ToArray());
+				// 付箋のメモを持つグループ A のコピーでは、メモは付箋でなく、それを削除しても元の付箋は残る
+				form.treeView.SelectedNode = root.FirstNode;
+				form.treeView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemCopy");
+				form.treeView.SelectedNode = root.Nodes[1];
+				DialogAnswerer.Handle(form, "toolStripMenuItemPaste");
+				Assert.Equal("normal", Xml(form, "/*/group[@title='A - コピー']/group[@title='A']/memo[@title='M']/@type").Value);
+				form.treeView.SelectedNode = root.Nodes[1].LastNode;
+				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
+				form.listView.Focus();
+				DialogAnswerer.Handle(form, "toolStripMenuItemDelete");
+				Assert.Null(Xml(form, "/*/group[@title='A - コピー']/group[@title='A']/memo"));
+				Assert.Contains(sticky, StickyManager.GetStickyList().ToArray());
 				form.treeView.SelectedNode = root.FirstNode;
 				foreach (ListViewItem i in form.listView.Items) i.Selected = i.Text == "M";
 				Application.DoEvents();
